@@ -1,0 +1,9 @@
+namespace SharedProject
+{
+    /// <summary>
+    /// Declares no members, so it carries no state or behavior.
+    /// </summary>
+    public class MyClass
+    {
+    }
+}
