@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

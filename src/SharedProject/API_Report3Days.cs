@@ -29,7 +29,7 @@ namespace SharedProject
 		{
 			var nameValue = new NameValueCollection {
 				{ Requests_API.Token, UserHolder.AccessToken },
-				{ Requests_API.Url, string.Format(Welravan_API.Report3Days, UserHolder.UserName, DateTime.Now.AddDays(-3).ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd")) }, 
+				{ Requests_API.Url, string.Format(Welravan_API.Report3Days, UserHolder.UserName, UserHolder.PAP, DateTime.Now.AddDays(-3).ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd")) }, 
 				{ Requests_API.Data, "{}" }
 			};
 

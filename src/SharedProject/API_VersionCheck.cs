@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 
 namespace SharedProject
 {

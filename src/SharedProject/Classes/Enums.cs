@@ -74,7 +74,8 @@ namespace SharedProject.Classes
 			gig_base,
 			Unlimited,
 			Interanet,
-			listgigbox
+			listgigbox,
+			All
 		}
 
 

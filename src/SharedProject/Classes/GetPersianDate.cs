@@ -1,5 +1,5 @@
 using System;
-using Calendar.PersianCalendarConvert;
+using SharedProject.Classes.Calendar.PersianCalendarConvert;
 
 namespace SharedProject.Classes
 {

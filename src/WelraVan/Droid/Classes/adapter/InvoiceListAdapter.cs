@@ -12,7 +12,7 @@ using Android.Text.Format;
 using SharedProject.Classes.Static_Classes.InvoiceOperation;
 using SharedProject;
 using SharedProject.Classes;
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 using Android.Views;
 
 

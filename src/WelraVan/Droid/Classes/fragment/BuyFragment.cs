@@ -12,7 +12,7 @@ using SharedProject.Classes;
 using Android.Support.V7.Widget;
 using SharedProject;
 using Android.Content;
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 
 namespace WelraVan.Droid.Classes.fragment
 {

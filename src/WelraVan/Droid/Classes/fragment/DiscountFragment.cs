@@ -15,7 +15,7 @@ using SharedProject.Classes.Calendar.PersianCalendarConvert;
 using WelraVan.Droid;
 using WelraVan.Droid.Classes.util;
 using Android.App;
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 
 namespace WelraVan.Droid.Classes.fragment
 {

@@ -15,7 +15,7 @@ using SharedProject;
 
 using WelraVan.Droid;
 using WelraVan.Droid.Classes.util;
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 using System.Linq;
 using Android.Database;
 using SharedProject.Classes.Calendar.PersianCalendarConvert;

@@ -17,7 +17,7 @@ using WelraVan.Droid;
 using WelraVan.Droid.Classes.util;
 using WelraVan.Droid.Classes.adapter;
 
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 using Android.App;
 
 namespace WelraVan.Droid.Classes.fragment

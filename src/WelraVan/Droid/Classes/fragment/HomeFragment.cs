@@ -16,7 +16,7 @@ using Plugin.CurrentActivity;
 using Plugin.DeviceInfo;
 using SharedProject;
 using SharedProject.Classes;
-using SharedProject.Classes.Enums;
+using static SharedProject.Classes.Enums;
 using System;
 using System.Collections.Generic;
 using System.Text;
