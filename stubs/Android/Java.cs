@@ -123,7 +123,12 @@ namespace Java.Text
             this.pattern = pattern.Length == 0 ? "#,##0.#################" : pattern;
         }
 
-        public override string Format(double number) => number.ToString(pattern, symbols);
+        /// <summary>Like Java, a number with no digits to show is written as "0".</summary>
+        public override string Format(double number)
+        {
+            string text = number.ToString(pattern, symbols);
+            return text.Length == 0 ? "0" : text;
+        }
 
         public override Java.Lang.Number Parse(string source)
         {

@@ -24,7 +24,7 @@ namespace WelraVan.Tests
         {
             string home = Path.Combine(Path.GetTempPath(), "welravan-tests-" + Environment.ProcessId);
             Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
         }
 
         protected ServerTest()

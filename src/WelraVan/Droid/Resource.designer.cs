@@ -6,6 +6,82 @@ namespace WelraVan.Droid {
 	/// <summary>Auto generated resource class</summary>
 	public partial class Resource {
 		
+		public partial class Color {
+			
+			public const int bgColorPasswordDisabled = 2131034112;
+			
+			public const int greenlight = 2131034113;
+			
+			public const int red = 2131034114;
+			
+			static Color()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color()
+			{
+			}
+		}
+		
+		public partial class Dimension {
+			
+			public const int last_card_height = 2131165184;
+			
+			public const int progressbar_layout_size = 2131165185;
+			
+			public const int Slider_size = 2131165186;
+			
+			static Dimension()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Dimension()
+			{
+			}
+		}
+		
+		public partial class Drawable {
+			
+			public const int custom_progress_spinner = 2130837504;
+			
+			public const int ic_public_wifi3 = 2130837505;
+			
+			public const int noAction = 2130837506;
+			
+			public const int progress = 2130837507;
+			
+			public const int progress_spinner = 2130837508;
+			
+			public const int ProgressBar = 2130837509;
+			
+			public const int search = 2130837510;
+			
+			public const int speed_1 = 2130837511;
+			
+			public const int speed_16 = 2130837512;
+			
+			public const int speed_2 = 2130837513;
+			
+			public const int speed_4 = 2130837514;
+			
+			public const int speed_8 = 2130837515;
+			
+			public const int speed_unknown = 2130837516;
+			
+			public const int spinner = 2130837517;
+			
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable()
+			{
+			}
+		}
+		
 		public partial class Id {
 			
 			public const int about_btn = 2131230834;
@@ -56,6 +132,8 @@ namespace WelraVan.Droid {
 			
 			public const int appbar = 2131230825;
 			
+			public const int approveGig = 2131231098;
+			
 			public const int axisLayout = 2131230904;
 			
 			public const int back = 2131230869;
@@ -86,6 +164,8 @@ namespace WelraVan.Droid {
 			
 			public const int beginning = 2131230747;
 			
+			public const int bonusAndNewService_RecyclerView = 2131231099;
+			
 			public const int bottom = 2131230762;
 			
 			public const int bottomBar_buy = 2131231096;
@@ -99,6 +179,18 @@ namespace WelraVan.Droid {
 			public const int bottomBar_support = 2131231095;
 			
 			public const int bottom_labels = 2131231089;
+			
+			public const int bottomImage = 2131231100;
+			
+			public const int btn_buy_gigbox = 2131231101;
+			
+			public const int buttonBuyCurrentService = 2131231102;
+			
+			public const int buttonBuyGig = 2131231103;
+			
+			public const int buttonBuyTraffic = 2131231104;
+			
+			public const int buttonBuyUnlimited = 2131231105;
 			
 			public const int buttonPanel = 2131230788;
 			
@@ -136,6 +228,12 @@ namespace WelraVan.Droid {
 			
 			public const int cancel_action = 2131231071;
 			
+			public const int CancleGig = 2131231106;
+			
+			public const int card_current = 2131231107;
+			
+			public const int card_gigbox = 2131231108;
+			
 			public const int cardView = 2131230845;
 			
 			public const int center = 2131230763;
@@ -155,6 +253,10 @@ namespace WelraVan.Droid {
 			public const int checkbox = 2131230802;
 			
 			public const int checkline_Layout = 2131230987;
+			
+			public const int checkLineBtn = 2131231109;
+			
+			public const int checkLineBtnText = 2131231110;
 			
 			public const int choose_gig_button = 2131230948;
 			
@@ -178,6 +280,8 @@ namespace WelraVan.Droid {
 			
 			public const int contact_btn = 2131231017;
 			
+			public const int contactBtn = 2131231111;
+			
 			public const int container = 2131230843;
 			
 			public const int container1 = 2131231069;
@@ -195,6 +299,8 @@ namespace WelraVan.Droid {
 			public const int current_gigbox_name = 2131230969;
 			
 			public const int current_meg_progress = 2131230962;
+			
+			public const int current_plan_title = 2131231112;
 			
 			public const int current_progress_title = 2131230961;
 			
@@ -214,6 +320,8 @@ namespace WelraVan.Droid {
 			
 			public const int default_activity_button = 2131230784;
 			
+			public const int description_text = 2131231113;
+			
 			public const int design_bottom_sheet = 2131230924;
 			
 			public const int design_menu_item_action_area = 2131230931;
@@ -225,6 +333,8 @@ namespace WelraVan.Droid {
 			public const int design_navigation_view = 2131230928;
 			
 			public const int developed_link = 2131231023;
+			
+			public const int developedLink = 2131231114;
 			
 			public const int disableHome = 2131230734;
 			
@@ -268,6 +378,16 @@ namespace WelraVan.Droid {
 			
 			public const int expanded_menu = 2131230801;
 			
+			public const int Factor_OrderDateLabel = 2131231115;
+			
+			public const int Factor_OrderDateTxt = 2131231116;
+			
+			public const int Factor_OrderIdLabel = 2131231117;
+			
+			public const int Factor_OrderIdTxt = 2131231118;
+			
+			public const int fagBtn = 2131231119;
+			
 			public const int faq_btn = 2131231019;
 			
 			public const int farsi = 2131230861;
@@ -298,6 +418,14 @@ namespace WelraVan.Droid {
 			
 			public const int gigbox_layout = 2131230968;
 			
+			public const int gigbox_layout_day = 2131231120;
+			
+			public const int gigbox_layout_meg = 2131231121;
+			
+			public const int gigbox_mepbar_title_day = 2131231122;
+			
+			public const int gigbox_name = 2131231123;
+			
 			public const int gigbox_progress = 2131230972;
 			
 			public const int gigbox_progress_day_title = 2131230975;
@@ -320,6 +448,28 @@ namespace WelraVan.Droid {
 			
 			public const int homeAsUp = 2131230735;
 			
+			public const int HomeGuest_bonusAndNewService = 2131231124;
+			
+			public const int HomeGuest_Button_SeeServices = 2131231125;
+			
+			public const int HomeGuest_Button_SignUpReq = 2131231126;
+			
+			public const int HomeGuest_CheckLine_adslNumber_EditText = 2131231127;
+			
+			public const int HomeGuest_CheckLine_cityCode_EditText = 2131231128;
+			
+			public const int HomeGuest_CheckLine_example1_TextView = 2131231129;
+			
+			public const int HomeGuest_CheckLine_example2_TextView = 2131231130;
+			
+			public const int HomeGuest_CheckLine_TitleTextView = 2131231131;
+			
+			public const int HomeGuest_Status_TextView = 2131231132;
+			
+			public const int HomeGuest_TopLayer = 2131231133;
+			
+			public const int HomeGuest_UserName_TextView = 2131231134;
+			
 			public const int icon = 2131230786;
 			
 			public const int iconView = 2131230909;
@@ -333,6 +483,18 @@ namespace WelraVan.Droid {
 			public const int image_view = 2131230911;
 			
 			public const int imageview = 2131231007;
+			
+			public const int imageView2 = 2131231135;
+			
+			public const int imageViewSearch = 2131231136;
+			
+			public const int imageViewServiceLogo = 2131231137;
+			
+			public const int imageViewTop = 2131231138;
+			
+			public const int img_BankLogo = 2131231139;
+			
+			public const int img_wifi_logo = 2131231140;
 			
 			public const int info = 2131231081;
 			
@@ -350,6 +512,8 @@ namespace WelraVan.Droid {
 			
 			public const int instagram = 2131231021;
 			
+			public const int instagramBtn = 2131231141;
+			
 			public const int item_touch_helper_previous_elevation = 2131230720;
 			
 			public const int label = 2131230910;
@@ -358,15 +522,31 @@ namespace WelraVan.Droid {
 			
 			public const int label_date = 2131231056;
 			
+			public const int label_dateend = 2131231142;
+			
+			public const int label_discount = 2131231143;
+			
+			public const int label_etesaldate = 2131231144;
+			
 			public const int label_last_updated = 2131231042;
 			
 			public const int label_message = 2131231031;
+			
+			public const int label_monthlyprice = 2131231145;
+			
+			public const int label_price = 2131231146;
+			
+			public const int label_tax = 2131231147;
 			
 			public const int label_text = 2131231057;
 			
 			public const int label_title = 2131231051;
 			
 			public const int label_version = 2131231052;
+			
+			public const int last_card = 2131231148;
+			
+			public const int layout_title = 2131231149;
 			
 			public const int left = 2131230767;
 			
@@ -384,7 +564,15 @@ namespace WelraVan.Droid {
 			
 			public const int linear = 2131230827;
 			
+			public const int linear_next = 2131231150;
+			
+			public const int linear_previous = 2131231151;
+			
 			public const int linearLayout = 2131230842;
+			
+			public const int linearLayoutNext = 2131231152;
+			
+			public const int linearLayoutPrev = 2131231153;
 			
 			public const int listMode = 2131230731;
 			
@@ -402,7 +590,19 @@ namespace WelraVan.Droid {
 			
 			public const int main_content = 2131231067;
 			
+			public const int main_faceLayout = 2131231154;
+			
+			public const int mainlayout_day = 2131231155;
+			
+			public const int mainlayout_meg = 2131231156;
+			
 			public const int media_actions = 2131231073;
+			
+			public const int mepbar_title_day = 2131231157;
+			
+			public const int mepbar_title_gigbox = 2131231158;
+			
+			public const int mepbar_title_meg = 2131231159;
 			
 			public const int message = 2131230865;
 			
@@ -442,7 +642,27 @@ namespace WelraVan.Droid {
 			
 			public const int normal = 2131230732;
 			
+			public const int NormalTraffic_BuyTitle_TextView = 2131231160;
+			
+			public const int NormalTraffic_ChooseGigBtn = 2131231161;
+			
+			public const int NormalTraffic_limitDays_TextView = 2131231162;
+			
+			public const int NormalTraffic_Next = 2131231163;
+			
+			public const int NormalTraffic_NextTitle = 2131231164;
+			
+			public const int NormalTraffic_Previous = 2131231165;
+			
+			public const int NormalTraffic_PreviousTitle = 2131231166;
+			
+			public const int NormalTraffic_remainedDays_TextView = 2131231167;
+			
+			public const int NormalTraffic_SelectGigTxt = 2131231168;
+			
 			public const int numberPicker = 2131231028;
+			
+			public const int numberPicker1 = 2131231169;
 			
 			public const int ok = 2131231030;
 			
@@ -460,6 +680,8 @@ namespace WelraVan.Droid {
 			
 			public const int os_bgimage_notif_title = 2131231086;
 			
+			public const int PaidFactor_NoInvoice = 2131231170;
+			
 			public const int paidinvoice_btn = 2131230848;
 			
 			public const int parallax = 2131230760;
@@ -469,6 +691,10 @@ namespace WelraVan.Droid {
 			public const int password_edit_text = 2131231061;
 			
 			public const int pay_text = 2131230996;
+			
+			public const int payment_recyclerView = 2131231171;
+			
+			public const int PaymentFragment_PayDescTxt = 2131231172;
 			
 			public const int phone = 2131230854;
 			
@@ -496,7 +722,21 @@ namespace WelraVan.Droid {
 			
 			public const int price = 2131230920;
 			
+			public const int price_discount = 2131231173;
+			
 			public const int price_label = 2131230921;
+			
+			public const int price_monthly = 2131231174;
+			
+			public const int price_tax = 2131231175;
+			
+			public const int progress_day = 2131231176;
+			
+			public const int progress_day_gigbox = 2131231177;
+			
+			public const int progress_gigbox = 2131231178;
+			
+			public const int progress_meg = 2131231179;
 			
 			public const int progressBarLayout = 2131230960;
 			
@@ -508,6 +748,8 @@ namespace WelraVan.Droid {
 			
 			public const int public_title_txt = 2131230844;
 			
+			public const int publicwifi_parentlayout = 2131231180;
+			
 			public const int question = 2131230878;
 			
 			public const int radio = 2131230804;
@@ -518,13 +760,23 @@ namespace WelraVan.Droid {
 			
 			public const int radio_today = 2131231012;
 			
+			public const int radioBtnGigbox = 2131231181;
+			
+			public const int radioBtnNormal = 2131231182;
+			
 			public const int recyclerView = 2131230846;
 			
 			public const int recyclerview = 2131230949;
 			
+			public const int recyclerview_slider = 2131231183;
+			
+			public const int recyclerViewUnpaid = 2131231184;
+			
 			public const int register_date = 2131230995;
 			
 			public const int register_date_label = 2131230993;
+			
+			public const int RelativeLayoutCard = 2131231185;
 			
 			public const int remained_day = 2131231025;
 			
@@ -580,6 +832,8 @@ namespace WelraVan.Droid {
 			
 			public const int select_gig_textView = 2131230990;
 			
+			public const int send_code = 2131231186;
+			
 			public const int send_Layout = 2131230866;
 			
 			public const int send_code_btn = 2131230945;
@@ -588,17 +842,31 @@ namespace WelraVan.Droid {
 			
 			public const int send_text = 2131230867;
 			
+			public const int sendMessageBtn = 2131231187;
+			
 			public const int seriesLayout = 2131230901;
 			
 			public const int service_cost_txt = 2131230881;
 			
+			public const int service_dateconnect = 2131231188;
+			
+			public const int service_dateend = 2131231189;
+			
 			public const int service_factor_btn = 2131231001;
+			
+			public const int service_gig = 2131231190;
 			
 			public const int service_label = 2131231010;
 			
 			public const int service_list = 2131230980;
 			
+			public const int service_month = 2131231191;
+			
 			public const int service_name = 2131230884;
+			
+			public const int service_speed = 2131231192;
+			
+			public const int service_title = 2131231193;
 			
 			public const int service_title_txt = 2131230880;
 			
@@ -654,6 +922,14 @@ namespace WelraVan.Droid {
 			
 			public const int support_title_txt = 2131231016;
 			
+			public const int supportLayout = 2131231194;
+			
+			public const int supportTitle = 2131231195;
+			
+			public const int supportTopImage = 2131231196;
+			
+			public const int swep = 2131231197;
+			
 			public const int swipeRefreshLayout = 2131230950;
 			
 			public const int tabMode = 2131230733;
@@ -668,6 +944,8 @@ namespace WelraVan.Droid {
 			
 			public const int telegram = 2131231022;
 			
+			public const int telegramBtn = 2131231198;
+			
 			public const int text = 2131231080;
 			
 			public const int text2 = 2131231078;
@@ -675,6 +953,42 @@ namespace WelraVan.Droid {
 			public const int textSpacerNoButtons = 2131230797;
 			
 			public const int text_headline = 2131231047;
+			
+			public const int textTitle = 2131231199;
+			
+			public const int textViewDiscount = 2131231200;
+			
+			public const int textViewDiscountLabel = 2131231201;
+			
+			public const int textViewGigboxDescription = 2131231202;
+			
+			public const int textViewMonthlyPrice = 2131231203;
+			
+			public const int textViewMonthlyPriceLabel = 2131231204;
+			
+			public const int textViewNext = 2131231205;
+			
+			public const int textViewNoInvoice = 2131231206;
+			
+			public const int textViewNormalDescription = 2131231207;
+			
+			public const int textViewPrev = 2131231208;
+			
+			public const int textViewPrice = 2131231209;
+			
+			public const int textViewRemainedDay = 2131231210;
+			
+			public const int textViewServiceName = 2131231211;
+			
+			public const int textViewServiceNameLabel = 2131231212;
+			
+			public const int textViewTax = 2131231213;
+			
+			public const int textViewTaxLabel = 2131231214;
+			
+			public const int textViewTitle = 2131231215;
+			
+			public const int textViewTodayLabel = 2131231216;
 			
 			public const int three_days_btn = 2131230998;
 			
@@ -718,6 +1032,38 @@ namespace WelraVan.Droid {
 			
 			public const int traffic_btn = 2131230841;
 			
+			public const int TtileGig = 2131231217;
+			
+			public const int txt_address = 2131231218;
+			
+			public const int txt_BankName = 2131231219;
+			
+			public const int txt_item_cost = 2131231220;
+			
+			public const int txt_item_date = 2131231221;
+			
+			public const int txt_item_serviceName = 2131231222;
+			
+			public const int txt_next = 2131231223;
+			
+			public const int txt_povineAndCity = 2131231224;
+			
+			public const int txt_previous = 2131231225;
+			
+			public const int txt_pwifi_title = 2131231226;
+			
+			public const int txt_remained_day = 2131231227;
+			
+			public const int txt_remained_day_gigbox = 2131231228;
+			
+			public const int txt_remained_gigbox = 2131231229;
+			
+			public const int txt_remained_mb = 2131231230;
+			
+			public const int txt_status = 2131231231;
+			
+			public const int txt_username = 2131231232;
+			
 			public const int unpaidinvoice_btn = 2131230847;
 			
 			public const int up = 2131230729;
@@ -732,6 +1078,8 @@ namespace WelraVan.Droid {
 			
 			public const int version = 2131231024;
 			
+			public const int versionTxtView = 2131231233;
+			
 			public const int view_header = 2131231050;
 			
 			public const int view_offset_helper = 2131230730;
@@ -739,6 +1087,8 @@ namespace WelraVan.Droid {
 			public const int viewpager = 2131230850;
 			
 			public const int web = 2131231020;
+			
+			public const int webBtn = 2131231234;
 			
 			public const int webView = 2131230863;
 			
@@ -853,6 +1203,12 @@ namespace WelraVan.Droid {
 			
 			public const int abc_select_dialog_material = 2130968600;
 			
+			public const int activity_trafficprefactor = 2130968678;
+			
+			public const int activity_traffictype = 2130968679;
+			
+			public const int activity_unpaidfactors = 2130968680;
+			
 			public const int activity_welravan_world = 2130968601;
 			
 			public const int activity_buy_and_renew = 2130968602;
@@ -895,6 +1251,10 @@ namespace WelraVan.Droid {
 			
 			public const int bb_bottom_bar_item_shifting = 2130968621;
 			
+			public const int billingDataItemView = 2130968681;
+			
+			public const int BuyFragment = 2130968682;
+			
 			public const int chart_layout = 2130968622;
 			
 			public const int chart_legend = 2130968623;
@@ -935,6 +1295,8 @@ namespace WelraVan.Droid {
 			
 			public const int fragment_gig_box = 2130968641;
 			
+			public const int fragment_gigboxes = 2130968683;
+			
 			public const int fragment_home = 2130968642;
 			
 			public const int fragment_home_guest = 2130968643;
@@ -948,6 +1310,8 @@ namespace WelraVan.Droid {
 			public const int fragment_report = 2130968647;
 			
 			public const int fragment_select_speed = 2130968648;
+			
+			public const int fragment_serviceinformation = 2130968684;
 			
 			public const int fragment_speed_test = 2130968649;
 			
@@ -973,9 +1337,15 @@ namespace WelraVan.Droid {
 			
 			public const int hockeyapp_view_feedback_message = 2130968660;
 			
+			public const int Home_fragment = 2130968685;
+			
+			public const int HomePageGuest = 2130968686;
+			
 			public const int login_activity = 2130968661;
 			
 			public const int Main = 2130968662;
+			
+			public const int NormalTrafficLayout = 2130968687;
 			
 			public const int notification_media_action = 2130968663;
 			
@@ -993,7 +1363,17 @@ namespace WelraVan.Droid {
 			
 			public const int notification_template_part_time = 2130968670;
 			
+			public const int NumberPicker = 2130968688;
+			
 			public const int onesignal_bgimage_notif_layout = 2130968671;
+			
+			public const int PaidFactorsFragment = 2130968689;
+			
+			public const int PaymentFragment = 2130968690;
+			
+			public const int paymentItemView = 2130968691;
+			
+			public const int publicWifiitemview = 2130968692;
 			
 			public const int range_navigator_layout = 2130968672;
 			
@@ -1057,6 +1437,28 @@ namespace WelraVan.Droid {
 			}
 			
 			private Raw()
+			{
+			}
+		}
+		
+		public partial class Style {
+			
+			public const int Custom_Progress_Dialog = 2131361792;
+			
+			public const int Progress_Theme = 2131361793;
+			
+			public const int ProgressLoading = 2131361794;
+			
+			public const int StyledDialog = 2131361795;
+			
+			public const int WrapContent_Dialog = 2131361796;
+			
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style()
 			{
 			}
 		}

@@ -7,8 +7,110 @@ namespace WelraVan.Droid {
 		
 		public class String {
 			
+			// aapt resource value: 0x7f0b010b
+			public const int account_month = 2131427595;
+			
+			// aapt resource value: 0x7f0b010c
+			public const int account_remaindays = 2131427596;
+			
+			// aapt resource value: 0x7f0b010d
+			public const int ActivityTitleInvoicelistGig = 2131427597;
+			
+			// aapt resource value: 0x7f0b010e
+			public const int ActivityTitleInvoicelistService = 2131427598;
+			
+			// aapt resource value: 0x7f0b010f
+			public const int ActivityTitleServiceNew = 2131427599;
+			
+			// aapt resource value: 0x7f0b0110
+			public const int ActivityTitleServiceNewGig = 2131427600;
+			
+			// aapt resource value: 0x7f0b0111
+			public const int ActivityTitleServiceRenew = 2131427601;
+			
+			// aapt resource value: 0x7f0b0112
+			public const int AlertButtonListOfUnpaidInvoices = 2131427602;
+			
+			// aapt resource value: 0x7f0b0113
+			public const int AlertMesagechackFactorError = 2131427603;
+			
+			// aapt resource value: 0x7f0b0114
+			public const int AlertMessageUnpaidFactor = 2131427604;
+			
 			// aapt resource value: 0x7f0b006e
 			public const int ApplicationName = 2131427438;
+			
+			// aapt resource value: 0x7f0b0115
+			public const int common_day = 2131427605;
+			
+			// aapt resource value: 0x7f0b0116
+			public const int common_Gig = 2131427606;
+			
+			// aapt resource value: 0x7f0b0117
+			public const int common_logicError = 2131427607;
+			
+			// aapt resource value: 0x7f0b0118
+			public const int common_networkError = 2131427608;
+			
+			// aapt resource value: 0x7f0b0119
+			public const int common_sorry_Error = 2131427609;
+			
+			// aapt resource value: 0x7f0b011a
+			public const int confirmpincode_invalid = 2131427610;
+			
+			// aapt resource value: 0x7f0b011b
+			public const int confirmpincode_valid = 2131427611;
+			
+			// aapt resource value: 0x7f0b011c
+			public const int confirmpincode_validdate = 2131427612;
+			
+			// aapt resource value: 0x7f0b011d
+			public const int Dialog_receipt_buyDesc = 2131427613;
+			
+			// aapt resource value: 0x7f0b011e
+			public const int general_for = 2131427614;
+			
+			// aapt resource value: 0x7f0b011f
+			public const int general_forextra_title = 2131427615;
+			
+			// aapt resource value: 0x7f0b0120
+			public const int general_forextra_toast = 2131427616;
+			
+			// aapt resource value: 0x7f0b0121
+			public const int general_mgpsoffer = 2131427617;
+			
+			// aapt resource value: 0x7f0b0122
+			public const int guest_message = 2131427618;
+			
+			// aapt resource value: 0x7f0b0123
+			public const int guest_title = 2131427619;
+			
+			// aapt resource value: 0x7f0b0124
+			public const int HomeGuest_cityCode_empty = 2131427620;
+			
+			// aapt resource value: 0x7f0b0125
+			public const int HomeGuest_phoneNumber_empty = 2131427621;
+			
+			// aapt resource value: 0x7f0b0126
+			public const int login_empty_fields = 2131427622;
+			
+			// aapt resource value: 0x7f0b0127
+			public const int MessageNoWebConnection = 2131427623;
+			
+			// aapt resource value: 0x7f0b0128
+			public const int mpt_dataget_error_msg = 2131427624;
+			
+			// aapt resource value: 0x7f0b0129
+			public const int mpt_gigbox_invoicelist_title = 2131427625;
+			
+			// aapt resource value: 0x7f0b012a
+			public const int mpt_network_error_msg = 2131427626;
+			
+			// aapt resource value: 0x7f0b012b
+			public const int mpt_unpaid_alert_button = 2131427627;
+			
+			// aapt resource value: 0x7f0b012c
+			public const int mpt_unpaid_alert_msg = 2131427628;
 			
 			// aapt resource value: 0x7f0b00a1
 			public const int Ok = 2131427489;
@@ -96,6 +198,60 @@ namespace WelraVan.Droid {
 			
 			// aapt resource value: 0x7f0b0014
 			public const int appbar_scrolling_view_behavior = 2131427348;
+			
+			// aapt resource value: 0x7f0b012d
+			public const int payment_return = 2131427629;
+			
+			// aapt resource value: 0x7f0b012e
+			public const int text_home_status_offline = 2131427630;
+			
+			// aapt resource value: 0x7f0b012f
+			public const int text_home_status_online = 2131427631;
+			
+			// aapt resource value: 0x7f0b0130
+			public const int text_prefactor_page_rem = 2131427632;
+			
+			// aapt resource value: 0x7f0b0131
+			public const int text_prefactor_page_title = 2131427633;
+			
+			// aapt resource value: 0x7f0b0132
+			public const int text_toman = 2131427634;
+			
+			// aapt resource value: 0x7f0b0133
+			public const int text_trafficpage_gig = 2131427635;
+			
+			// aapt resource value: 0x7f0b0134
+			public const int text_trafficpage_gig_desc = 2131427636;
+			
+			// aapt resource value: 0x7f0b0135
+			public const int text_trafficpage_normal = 2131427637;
+			
+			// aapt resource value: 0x7f0b0136
+			public const int text_trafficpage_normal_desc = 2131427638;
+			
+			// aapt resource value: 0x7f0b0137
+			public const int title_home_current_service_name = 2131427639;
+			
+			// aapt resource value: 0x7f0b0138
+			public const int toman = 2131427640;
+			
+			// aapt resource value: 0x7f0b0139
+			public const int warn_problem_internet = 2131427641;
+			
+			// aapt resource value: 0x7f0b013a
+			public const int warnad_no_internet = 2131427642;
+			
+			// aapt resource value: 0x7f0b013b
+			public const int welcome_connectionerr = 2131427643;
+			
+			// aapt resource value: 0x7f0b013c
+			public const int welcome_pincode_required = 2131427644;
+			
+			// aapt resource value: 0x7f0b013d
+			public const int welcome_pincode_validate = 2131427645;
+			
+			// aapt resource value: 0x7f0b013e
+			public const int welcome_service_notget = 2131427646;
 			
 			// aapt resource value: 0x7f0b008e
 			public const int welravan_web = 2131427470;

@@ -8,8 +8,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Widget;
-using Android.Text.Format;
-using SharedProject.Classes.Static_Classes.InvoiceOperation;
 using SharedProject;
 using SharedProject.Classes;
 using static SharedProject.Classes.Enums;

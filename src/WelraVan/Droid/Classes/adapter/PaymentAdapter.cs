@@ -9,6 +9,7 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using Android.Views.Animations;
+using SharedProject;
 using SharedProject.Classes;
 using Square.Picasso;
 using Android.Content.Res;

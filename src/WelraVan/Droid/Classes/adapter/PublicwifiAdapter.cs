@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using WelraVan.Droid.Classes.Activity.AuthenticationClasses;
 using WelraVan.Droid.Classes.util;
-using WelraVan.Droid.Classes.util.vpn;
 using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
@@ -15,7 +13,6 @@ using Android.Views.Animations;
 using SharedProject;
 using SharedProject.Classes;
 using Square.Picasso;
-using Java.Net;
 
 namespace WelraVan.Droid.Classes.adapter
 {

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Content;
 using Android.Support.V4.App;
-using Android.Annotation;
 using Android.Runtime;
 
 using SharedProject;
@@ -122,8 +121,7 @@ namespace WelraVan.Droid.Classes.fragment
             mSendCodeBtn.Click += SendPinCode;
             mNextLinear.Click += delegate
             {
-                // When a PIN is required, an empty field stops here with a toast; a filled field
-                // does not advance the flow in this branch.
+                // When a PIN is required, an empty field stops here with a toast.
                 if (_pinRequire)
                 {
                     if (mCodeTxt.Text.Equals(""))
@@ -132,12 +130,9 @@ namespace WelraVan.Droid.Classes.fragment
                         return;
                     }
                 }
-                else
-                {
-                    // With no required PIN, discount and pinCode stay null and hasPinCode stays
-                    // false unless the positive button of the confirmation dialog was pressed.
-                    newState.onDiscountNextButtonClick(_currentState + 1, discount, pinCode, hasPinCode);
-                }
+                // discount and pinCode stay null and hasPinCode stays false unless the positive
+                // button of the confirmation dialog was pressed.
+                newState.onDiscountNextButtonClick(_currentState + 1, discount, pinCode, hasPinCode);
             };
             mPreviouseLinear.Click += delegate
             {

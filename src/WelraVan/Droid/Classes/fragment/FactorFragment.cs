@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Content;
 using Android.Support.V4.App;
-using Android.Annotation;
 using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Graphics;
@@ -17,9 +16,7 @@ using WelraVan.Droid;
 using WelraVan.Droid.Classes.util;
 using static SharedProject.Classes.Enums;
 using System.Linq;
-using Android.Database;
 using SharedProject.Classes.Calendar.PersianCalendarConvert;
-using Android.Locations;
 using Java.Util;
 using Android.App;
 
@@ -160,7 +157,7 @@ public override void OnCreate(Bundle savedInstanceState)
 
             // DateType 1 means the service starts today; any other value means it starts at the
             // current expiry date.
-            _dateType = invoice.DateType == 1 ? DayType.Today : DayType.RemainDate;
+            _dateType = invoice.DateType == 1 ? DayType.today : DayType.end;
 
 
             // Progress bar

@@ -8,7 +8,6 @@ using Android.Widget;
 using Android.Content;
 using Android.Support.V4.App;
 using Android.Support.V7.Widget;
-using Android.Annotation;
 using Android.Runtime;
 
 using SharedProject;

@@ -11,9 +11,6 @@ using WelraVan.Droid.Classes.adapter;
 using Java.Text;
 using Java.Util;
 using Newtonsoft.Json;
-using Org.Json;
-using Plugin.CurrentActivity;
-using Plugin.DeviceInfo;
 using SharedProject;
 using SharedProject.Classes;
 using static SharedProject.Classes.Enums;
@@ -23,12 +20,10 @@ using System.Text;
 using Android.Support.V4.App;
 using Android.Animation;
 using WelraVan.Droid.Classes.util;
-using static Android.Widget.AdapterView;
 using static Android.Views.View;
 
 using Application = Android.App.Application;
 using Fragment = Android.Support.V4.App.Fragment;
-using Android.Support.V4.Content;
 using Android.Support.V7.Widget;
 using Android.Support.V4.Widget;
 namespace WelraVan.Droid.Classes.fragment

@@ -8,10 +8,8 @@ using Android.Support.V4.App;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using WelraVan.Droid.Classes.dialog;
 using WelraVan.Droid.Classes.util;
 using static Android.Support.V4.App.FragmentManager;
-using static Android.App.DatePickerDialog;
 using static Android.Widget.NumberPicker;
 
 namespace WelraVan.Droid.Classes.fragment

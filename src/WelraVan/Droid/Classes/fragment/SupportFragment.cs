@@ -5,7 +5,6 @@ using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
 using Android.Support.V4.App;
-using Android.Telephony;
 using Android.Views;
 using Android.Widget;
 using WelraVan.Droid.Classes.activity;
