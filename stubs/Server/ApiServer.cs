@@ -353,7 +353,9 @@ namespace WelraVan.Server
 
         /// <summary>
         /// Prices a purchase: the catalogue price times the quantity, less the discount code's
-        /// percentage, plus tax. Null when the service or gig box does not exist.
+        /// percentage, plus tax. The discount is written as a negative amount, so that the total is
+        /// price times quantity plus discount plus tax. Null when the service or gig box does not
+        /// exist.
         /// </summary>
         private JObject Quote(JObject user, string calcType, string serviceId, decimal quantity, string pin)
         {
@@ -391,7 +393,7 @@ namespace WelraVan.Server
                 ["Price"] = price.ToString("0", Invariant),
                 ["Dayforused"] = ((string)user["DaysLeft"]),
                 ["Totalcost"] = Total(amount, discount).ToString("0", Invariant),
-                ["Discount"] = discount.ToString("0", Invariant),
+                ["Discount"] = (-discount).ToString("0", Invariant),
                 ["Expiredate"] = Shamsi(end),
                 ["Service"] = title
             };

@@ -128,7 +128,7 @@ namespace WelraVan.Tests
             await SignIn("ali", "1234");
             var renew = new API_PreInvoice(CalcType.ChangeService, "S8-50", "2", DayType.end, "W-1405");
             var service = await Result<API_PreInvoice.DataRecievdEventArgs>(h => renew.DataCallBack += h, renew.Call);
-            Assert.Equal(("250000", "50000", "490500"), (service.Price, service.Discount, service.TotalCost));
+            Assert.Equal(("250000", "-50000", "490500"), (service.Price, service.Discount, service.TotalCost));
 
             var box = new API_PreInvoice("20", CalcType.GIGBOX, null);
             var traffic = await Result<API_PreInvoice.DataRecievdEventArgs>(h => box.DataCallBack += h, box.Call);
