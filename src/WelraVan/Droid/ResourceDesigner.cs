@@ -94,6 +94,12 @@ namespace WelraVan.Droid {
 			// aapt resource value: 0x7f0b0126
 			public const int login_empty_fields = 2131427622;
 			
+			// aapt resource value: 0x7f0b013f
+			public const int message_empty = 2131427647;
+			
+			// aapt resource value: 0x7f0b0140
+			public const int message_sent = 2131427648;
+			
 			// aapt resource value: 0x7f0b0127
 			public const int MessageNoWebConnection = 2131427623;
 			
