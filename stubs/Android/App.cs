@@ -32,7 +32,6 @@ namespace Android.App
         public Intent Intent { get; set; }
         public Window Window { get; }
         public string Title { get; set; }
-        public bool IsFinishing { get; private set; }
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
         /// <summary>Called by the host to create the activity, as Android's instrumentation does.</summary>
@@ -56,11 +55,7 @@ namespace Android.App
             else Device.Post(action);
         }
 
-        public void Finish()
-        {
-            IsFinishing = true;
-            Device.Finish(this);
-        }
+        public void Finish() => Device.Finish(this);
     }
 
     public enum ProgressDialogStyle
@@ -202,7 +197,6 @@ namespace Android.Support.V4.App
         public Resources Resources => Activity.Resources;
         public Bundle Arguments { get; set; }
         public bool UserVisibleHint { get; set; } = true;
-        public View View { get; private set; }
 
         public virtual void OnAttach(Android.App.Activity activity) { }
 
@@ -222,9 +216,9 @@ namespace Android.Support.V4.App
             Activity = activity;
             OnAttach(activity);
             OnCreate(null);
-            View = OnCreateView(activity.LayoutInflater, container, null);
-            container.AddView(View);
-            OnViewCreated(View, null);
+            var view = OnCreateView(activity.LayoutInflater, container, null);
+            container.AddView(view);
+            OnViewCreated(view, null);
         }
     }
 

@@ -30,8 +30,6 @@ namespace Android.Content
         /// <summary>The device this context was made on.</summary>
         internal IDevice Device { get; }
 
-        internal static IDevice CurrentDevice => currentDevice;
-
         internal static string DataDirectory => dataDirectory;
 
         public virtual Resources Resources => resources;
@@ -44,7 +42,6 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent) => Device.StartActivity(this, intent);
 
-        public string GetString(int resId) => Resources.GetString(resId);
     }
 
     public class Intent : Java.Lang.Object
@@ -68,7 +65,6 @@ namespace Android.Content
 
         public string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
         public bool GetBooleanExtra(string name, bool defaultValue) => extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
-        public int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
     }
 
     public interface ISharedPreferences
@@ -169,11 +165,6 @@ namespace Android.OS
 
     public class Handler : Java.Lang.Object
     {
-        public bool Post(Action action)
-        {
-            Content.Context.CurrentDevice.Post(action);
-            return true;
-        }
     }
 }
 
@@ -243,7 +234,6 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public int WidthPixels { get; set; }
-        public int HeightPixels { get; set; }
         public float Density { get; set; }
     }
 

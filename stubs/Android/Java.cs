@@ -44,7 +44,6 @@ namespace Java.Lang
         public ushort ToUInt16(IFormatProvider provider) => Convert.ToUInt16(value);
         public uint ToUInt32(IFormatProvider provider) => Convert.ToUInt32(value);
         public ulong ToUInt64(IFormatProvider provider) => Convert.ToUInt64(value);
-        public override string ToString() => value.ToString(CultureInfo.InvariantCulture);
     }
 
     public sealed class Float : Number
@@ -94,8 +93,6 @@ namespace Java.Text
         public static NumberFormat GetInstance(Java.Util.Locale locale) =>
             new DecimalFormat("#,##0.###", new DecimalFormatSymbols(locale));
 
-        public abstract string Format(double number);
-
         /// <summary>
         /// Reads the number at the start of the text and ignores what follows; throws
         /// ParseException when the text does not start with one.
@@ -124,7 +121,7 @@ namespace Java.Text
         }
 
         /// <summary>Like Java, a number with no digits to show is written as "0".</summary>
-        public override string Format(double number)
+        public string Format(double number)
         {
             string text = number.ToString(pattern, symbols);
             return text.Length == 0 ? "0" : text;

@@ -80,13 +80,13 @@ namespace Android.Content.Res
                     values[((string)element.Attribute("type") ?? element.Name.LocalName) + "/" + element.Attribute("name").Value] = element.Value;
         }
 
-        public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920, Density = 3f };
+        public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics { WidthPixels = 1080, Density = 3f };
 
         /// <summary>The constant's name for an id of the given kind (Id, Layout, String, …), or null.</summary>
         public string NameOf(string kind, int id) =>
             names.TryGetValue(kind, out var ids) && ids.TryGetValue(id, out var name) ? name : null;
 
-        public int IdOf(string kind, string name) =>
+        internal int IdOf(string kind, string name) =>
             names[kind].First(p => p.Value == name).Key;
 
         private string Value(string type, string kind, int id)

@@ -67,9 +67,7 @@ namespace Android.Support.V7.Widget
 
         public LinearLayoutManager(Context context) : this(context, Vertical, false) { }
 
-        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) { Orientation = orientation; }
-
-        public int Orientation { get; }
+        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) { }
     }
 
     public class CardView : FrameLayout

@@ -13,7 +13,6 @@ namespace Android.Views
     public enum ViewStates
     {
         Visible = 0,
-        Invisible = 4,
         Gone = 8
     }
 
@@ -38,9 +37,7 @@ namespace Android.Views
         public int Id { get; set; }
         public ViewStates Visibility { get; set; } = ViewStates.Visible;
         public ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
-        public ViewGroup Parent { get; internal set; }
         public Color BackgroundColor { get; private set; }
-        public int[] Padding { get; private set; } = new int[4];
 
         public event EventHandler Click;
 
@@ -48,10 +45,10 @@ namespace Android.Views
 
         public void SetBackgroundColor(Color color) => BackgroundColor = color;
 
-        public void SetPadding(int left, int top, int right, int bottom) => Padding = new[] { left, top, right, bottom };
+        public void SetPadding(int left, int top, int right, int bottom) { }
 
         /// <summary>A tap: fires Click and the click listener.</summary>
-        public virtual bool PerformClick()
+        public bool PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
             clickListener?.OnClick(this);
@@ -78,17 +75,9 @@ namespace Android.Views
 
         public View GetChildAt(int index) => children[index];
 
-        public void AddView(View child)
-        {
-            child.Parent = this;
-            children.Add(child);
-        }
+        public void AddView(View child) => children.Add(child);
 
-        public void RemoveAllViews()
-        {
-            children.ForEach(c => c.Parent = null);
-            children.Clear();
-        }
+        public void RemoveAllViews() => children.Clear();
 
         internal int IndexOfChild(View child) => children.IndexOf(child);
 
@@ -121,9 +110,7 @@ namespace Android.Views
         /// <summary>The root the content view goes into.</summary>
         public ViewGroup DecorView { get; }
 
-        public GravityFlags Gravity { get; private set; }
-
-        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
+        public void SetGravity(GravityFlags gravity) { }
 
         public bool RequestFeature(WindowFeatures featureId) => true;
     }

@@ -39,14 +39,6 @@ namespace Android.Widget
     public class RadioButton : Button
     {
         public RadioButton(Context context) : base(context) { }
-
-        public bool Checked { get; set; }
-
-        public override bool PerformClick()
-        {
-            Checked = true;
-            return base.PerformClick();
-        }
     }
 
     public class EditText : TextView

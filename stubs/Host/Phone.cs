@@ -193,7 +193,7 @@ namespace WelraVan.Host
         private void Do(Action action) => Do(() => { action(); return true; });
 
         /// <summary>Waits until the UI thread has run everything queued so far.</summary>
-        public void Settle()
+        private void Settle()
         {
             for (int i = 0; i < 50 && queue.Count > 0 || i == 0; i++)
                 OnUi(() => true);

@@ -14,10 +14,11 @@ namespace WelraVan.Tests
     public abstract class AppTest : ServerTest
     {
         protected readonly Phone Phone;
+        private readonly string data = Path.Combine(Path.GetTempPath(), "welravan-phone-" + Guid.NewGuid().ToString("N"));
 
         protected AppTest()
         {
-            Phone = new Phone(Path.Combine(Path.GetTempPath(), "welravan-phone-" + Guid.NewGuid().ToString("N")), TextWriter.Null);
+            Phone = new Phone(data, TextWriter.Null);
         }
 
         /// <summary>Signs in on the login screen and waits for the home screen's figures.</summary>
@@ -41,6 +42,7 @@ namespace WelraVan.Tests
         {
             Phone.Dispose();
             base.Dispose();
+            Directory.Delete(data, true);
             Assert.Empty(Phone.Crashes);
         }
     }

@@ -61,6 +61,9 @@ namespace WelraVan.Tests
             Phone.Tap("checkLineBtn");
             Assert.True(Phone.Wait("تا سرعت ۱۶ مگابیت"), Phone.Screen());
             Assert.Contains("021-88776655", Phone.Screen());
+            Phone.PressDialog(true);
+            Phone.Tap("HomeGuest_Button_SignUpReq");
+            Assert.Equal(new[] { "android.intent.action.VIEW http://welravan.example/signup" }, Phone.Intents);
         }
 
         [Fact]
@@ -78,6 +81,9 @@ namespace WelraVan.Tests
             SignIn("ali", "1234", "38960");
             Phone.Tap("bottomBar_support");
             Assert.Contains("versionTxtView TextView \"Ver.1.0.0\"", Phone.Screen());
+            Phone.Tap("contactBtn");
+            Phone.Tap("telegramBtn");
+            Assert.Equal(new[] { "android.intent.action.DIAL tel:1544", "android.intent.action.VIEW https://telegram.example/welravan" }, Phone.Intents);
             Phone.Tap("fagBtn");
             Assert.Equal("FaqActivity", Phone.Foreground.GetType().Name);
             Phone.Back();
