@@ -214,16 +214,11 @@ namespace WelraVan.Server
                 AlarmEmail = (string)user["Email"],
                 AlarmMelliCode = (string)user["MelliCode"],
                 AlarmMobile = (string)user["Mobile"],
-                Tell = (string)user["Tel"],
                 PostalCode = (string)user["PostalCode"],
                 AlarmAddress = (string)user["Address"],
                 State = (string)user["State"],
                 City = (string)user["City"],
-                StatusService = "فعال",
                 ProdGoodTitle = (string)service["Title"],
-                ProdGoodId = (string)service["ServiceID"],
-                Statususer = "فعال",
-                Adsltypestatus = "1",
                 Adsltype = (string)service["ServiceID"],
                 Chargeduration = (string)service["duration"],
                 Price = (string)service["Price"],
@@ -290,11 +285,11 @@ namespace WelraVan.Server
                     services = services.Where(s => (string)s["IsGigBase"] == "1");
                     break;
                 case "listgigbox":
-                    return Rows(data["gigBoxes"].Select(b => new JObject((JObject)b) { ["ServiceCategory"] = "listgigbox", ["IsGigBase"] = "1" }), "TotalCount");
+                    return Rows(data["gigBoxes"], "TotalCount");
                 default:
                     return Rows(Enumerable.Empty<object>(), "TotalCount");
             }
-            return Rows(services.Select(s => new JObject(s) { ["ServiceCategory"] = (string)s["IsGigBase"] == "1" ? "gig_base" : "Unlimited" }), "TotalCount");
+            return Rows(services, "TotalCount");
         }
 
         private Answer Usage(JObject user, Match match)
@@ -308,10 +303,7 @@ namespace WelraVan.Server
                 CmlogStartTime = LogStart(l).ToString("yyyy-MM-dd HH:mm:ss", Invariant),
                 CmlogStopTime = LogStart(l).AddMinutes((int)l["Minutes"]).ToString("yyyy-MM-dd HH:mm:ss", Invariant),
                 CmlogInoctet = ((long)l["InMB"] * 1048576).ToString(Invariant),
-                CmlogOutoctet = ((long)l["OutMB"] * 1048576).ToString(Invariant),
-                CmlogUserHourlyCharge = "0",
-                CmlogUserVolumeCharge = ((long)l["InMB"] + (long)l["OutMB"]).ToString(Invariant),
-                CmlogDisconnectCause = "User-Request"
+                CmlogOutoctet = ((long)l["OutMB"] * 1048576).ToString(Invariant)
             });
             return new Answer { Body = new { Content = new { USER = new { UsageLog = logs } } } };
         }
@@ -324,7 +316,7 @@ namespace WelraVan.Server
             var code = Code(pin);
             var rows = code == null ? new object[0] : new object[]
             {
-                new { PinCode = pin, ServiceID = "all", Discount = (string)code["Percent"], Expiredate = Shamsi(DateTime.Today.AddDays((int)code["ExpireDays"])) }
+                new { PinCode = pin, Discount = (string)code["Percent"], Expiredate = Shamsi(DateTime.Today.AddDays((int)code["ExpireDays"])) }
             };
             return Rows(rows, "TotalCount");
         }
@@ -339,12 +331,8 @@ namespace WelraVan.Server
                 EndDate = Day(DateTime.Today.AddDays((int)b["DaysLeft"])),
                 StartTime = "00:00",
                 EndTime = "23:59",
-                IBitwiseDayd = "127",
-                AutoRenew = "0",
                 TotalCredit = (string)b["TotalCredit"],
-                TotalUsage = (string)b["TotalUsage"],
-                IsUnlimited = "0",
-                Priority = "1"
+                TotalUsage = (string)b["TotalUsage"]
             }).ToList();
             // One package comes as an object, several as an array.
             object gigBox = boxes.Count == 1 ? boxes[0] : (object)boxes;
@@ -451,31 +439,17 @@ namespace WelraVan.Server
             Quantity = (string)invoice["Quantity"],
             Price = (string)invoice["Price"],
             Totalprice = (string)invoice["Totalprice"],
-            Incrementvalue = "0",
             Discount = (string)invoice["Discount"],
-            Totalaftercalculation = (string)invoice["Totalprice"],
-            Totalpriceincrement = (string)invoice["Totalprice"],
-            Comments = "",
             Ussdcode = "*1544*" + invoice["Orderid"] + "#",
-            Paymentdate = (bool)invoice["Paid"] ? Shamsi((DateTime)invoice["Regdate"]) : "",
-            Serialnumber = (bool)invoice["Paid"] ? "SN" + invoice["Orderid"] : ""
+            Paymentdate = (bool)invoice["Paid"] ? Shamsi((DateTime)invoice["Regdate"]) : ""
         };
 
         private object ListRow(JObject invoice) => new
         {
             Orderid = (string)invoice["Orderid"],
-            Price = (string)invoice["Price"],
             Totalprice = (string)invoice["Totalprice"],
-            Type = (string)invoice["FactorType"],
-            Title = (string)invoice["Title"],
-            Status = (bool)invoice["Paid"] ? "1" : "0",
             Servicename = (string)invoice["Title"],
-            Serviceid = (string)invoice["ServiceID"],
-            Quantity = (string)invoice["Quantity"],
-            Regdate = Shamsi((DateTime)invoice["Regdate"]),
-            Createdate = Day((DateTime)invoice["Regdate"]),
-            Factorstatus = (bool)invoice["Paid"] ? "پرداخت شده" : "پرداخت نشده",
-            Adslusername = (string)invoice["UserName"]
+            Regdate = Shamsi((DateTime)invoice["Regdate"])
         };
 
         private Answer DeleteInvoice(JObject user, string orderId)
@@ -483,7 +457,7 @@ namespace WelraVan.Server
             var invoice = Orders(user).FirstOrDefault(o => (string)o["Orderid"] == orderId && !(bool)o["Paid"]);
             if (invoice != null)
                 invoices.Remove(invoice);
-            var rows = invoice == null ? new object[0] : new object[] { new { Message = "OK", Description = "فاکتور " + orderId + " حذف شد" } };
+            var rows = invoice == null ? new object[0] : new object[] { new { Description = "فاکتور " + orderId + " حذف شد" } };
             return Rows(rows, "Totalcount");
         }
 
