@@ -8,12 +8,10 @@ PORT="${WELRAVAN_PORT:-5080}"
 for project in stubs/Server stubs/Host; do
   dotnet build "$project" -nologo -v q -clp:ErrorsOnly >&2
 done
-dotnet stubs/Server/bin/Debug/net10.0/WelraVan.Server.dll "$PORT" >/dev/null &
+# The server prints its ready line once it listens; the host starts after that line.
+exec 3< <(exec dotnet stubs/Server/bin/Debug/net10.0/WelraVan.Server.dll "$PORT")
 SERVER=$!
 trap 'kill $SERVER 2>/dev/null' EXIT
-for _ in $(seq 100); do
-  (echo >"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null && break
-  sleep 0.1
-done
+read -r -u 3 _ || { echo "run.sh: the server replacement did not start" >&2; exit 1; }
 export WELRAVAN_SERVER="http://127.0.0.1:$PORT/api_middleware/public/api/"
 dotnet stubs/Host/bin/Debug/net10.0/WelraVan.Host.dll "$@"
