@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 namespace SharedProject
 {
     /// <summary>
-    /// Looks up the device's public IP from an external service.
+    /// Looks up the device's public IP, as the server sees it, from the server's get-my-ip.
     /// </summary>
     public class API_GetMyIP
     {
@@ -20,7 +20,7 @@ namespace SharedProject
             var client = new ExtendedWebClient();
             client.DownloadStringCompleted += Client_DownloadStringCompleted;
             // Returns before the download completes; the result arrives only via DataCallBack.
-            client.DownloadStringAsync(new Uri("https://bot.example/api_middleware/public/api/get-my-ip"));
+            client.DownloadStringAsync(new Uri(WebService.BaseAddress + "get-my-ip"));
             
             return true;
 

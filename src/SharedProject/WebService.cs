@@ -31,7 +31,7 @@ namespace SharedProject
         /// The server's base address: the WELRAVAN_SERVER environment variable when set, else
         /// AppGlobal.Server.Address.
         /// </summary>
-        private static string BaseAddress =>
+        internal static string BaseAddress =>
             Environment.GetEnvironmentVariable("WELRAVAN_SERVER") ?? AppGlobal.Server.Address;
 
         public async Task Connect()

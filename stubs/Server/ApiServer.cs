@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -25,7 +26,6 @@ namespace WelraVan.Server
         private readonly JObject data;
         private readonly List<JObject> invoices = new List<JObject>();
         private readonly List<JObject> tickets = new List<JObject>();
-        private readonly Dictionary<string, JObject> tokens = new Dictionary<string, JObject>();
         private readonly List<(Regex Path, bool Open, Func<Match, JObject, string, Answer> Handle)> routes;
         private readonly PersianCalendar persian = new PersianCalendar();
         private int nextOrder = 900001;
@@ -104,6 +104,7 @@ namespace WelraVan.Server
                 {
                     if (path.EndsWith("/loginAlways")) answer = Login(form["username"], form["password"]);
                     else if (path.EndsWith("/app/version")) answer = Version(form["app_version"]);
+                    else if (path.EndsWith("/get-my-ip")) answer = new Answer { Body = new { ip = context.Request.RemoteEndPoint.Address.ToString() } };
                     else if (path.EndsWith("/call-welravan-api")) answer = Call(form["token"], form["url"] ?? "", form["data"]);
                     else answer = Error(404, "Not found");
                 }
@@ -133,9 +134,25 @@ namespace WelraVan.Server
             var user = data["users"].Cast<JObject>().FirstOrDefault(u => (string)u["UserName"] == username && (string)u["Password"] == password);
             if (user == null)
                 return new Answer { Code = 417, Body = new { StatusCode = "417", Content = new { Error = "نام کاربری یا رمز عبور اشتباه است" } } };
-            string token = Guid.NewGuid().ToString("N");
-            tokens[token] = user;
-            return new Answer { Body = new { StatusCode = "200", Content = new { Token = token } } };
+            return new Answer { Body = new { StatusCode = "200", Content = new { Token = username + "." + Signature(username) } } };
+        }
+
+        /// <summary>
+        /// A token is the user name and its HMAC under data.json's tokenKey, so a token stays valid
+        /// when the server restarts.
+        /// </summary>
+        private string Signature(string username)
+        {
+            using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes((string)data["tokenKey"])))
+                return Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes(username)));
+        }
+
+        private JObject TokenUser(string token)
+        {
+            int dot = token?.LastIndexOf('.') ?? -1;
+            if (dot < 0 || token.Substring(dot + 1) != Signature(token.Substring(0, dot)))
+                return null;
+            return data["users"].Cast<JObject>().FirstOrDefault(u => (string)u["UserName"] == token.Substring(0, dot));
         }
 
         private Answer Version(string appVersion)
@@ -173,7 +190,7 @@ namespace WelraVan.Server
                 JObject user = null;
                 if (!route.Open)
                 {
-                    if (token == null || !tokens.TryGetValue(token, out user))
+                    if ((user = TokenUser(token)) == null)
                         return Error(401, "Unauthorized");
                     if (!Own(match, "user", user, "UserName") || !Own(match, "uid", user, "UserId") || !Own(match, "pap", user, "Pap"))
                         return Error(403, "Forbidden");

@@ -25,7 +25,7 @@ namespace WelraVan.Tests
 
             var login = new API_Login(new NameValueCollection { { "username", "ali" }, { "password", "1234" } });
             Assert.True((await Result<API_Login.DataRecievdEventArgs>(h => login.DataCallBack += h, login.Call)).Status);
-            Assert.Equal(32, UserHolder.AccessToken.Length);
+            Assert.StartsWith("ali.", UserHolder.AccessToken);
         }
 
         [Fact]
@@ -82,11 +82,11 @@ namespace WelraVan.Tests
         }
 
         [Fact]
-        public async Task MyIpFallsBackToLoopback()
+        public async Task MyIpIsTheAddressTheServerSaw()
         {
             var ip = new API_GetMyIP();
             var e = await Result<API_GetMyIP.DataRecievdEventArgs>(h => ip.DataCallBack += h, ip.Call);
-            Assert.False(e.Status);
+            Assert.True(e.Status);
             Assert.Equal("127.0.0.1", e.Data);
         }
 

@@ -18,7 +18,8 @@ namespace WelraVan.Tests
     public abstract class ServerTest : IDisposable
     {
         protected readonly string ServerAddress;
-        private readonly ApiServer server;
+        private readonly int port;
+        private ApiServer server;
 
         static ServerTest()
         {
@@ -31,7 +32,7 @@ namespace WelraVan.Tests
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             server = new ApiServer(Path.Combine(AppContext.BaseDirectory, "data.json"), port);
             server.Start();
@@ -45,6 +46,14 @@ namespace WelraVan.Tests
         {
             server.Dispose();
             UserHolder.CloseDatabase();
+        }
+
+        /// <summary>Stops the server replacement and starts a new one on the same port.</summary>
+        protected void RestartServer()
+        {
+            server.Dispose();
+            server = new ApiServer(Path.Combine(AppContext.BaseDirectory, "data.json"), port);
+            server.Start();
         }
 
         /// <summary>Runs a call and returns what its callback reported.</summary>

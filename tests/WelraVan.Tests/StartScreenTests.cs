@@ -18,6 +18,16 @@ namespace WelraVan.Tests
         }
 
         [Fact]
+        public void AKeptSignInLoadsTheHomeAfterTheServerRestarts()
+        {
+            SignIn("ali", "1234", "38960");
+            RestartServer();
+            Phone.Launch();
+            Assert.True(Phone.Wait("progress_meg ProgressBar 770/1000"), Phone.Screen());
+            Assert.DoesNotContain("دریافت اطلاعات انجام نشد", Phone.Toasts);
+        }
+
+        [Fact]
         public void SignInRefusalsAreToasted()
         {
             Phone.Launch();
