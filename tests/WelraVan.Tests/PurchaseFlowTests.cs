@@ -16,8 +16,7 @@ namespace WelraVan.Tests
             Assert.StartsWith("android.intent.action.VIEW https://bot.provider.example/api_middleware/public/payment?data=", Phone.Intents.Single());
         }
 
-        [Fact]
-        public void GigBoxTrafficIsPaidAtTheBank()
+        private void OpenGigBoxesOfAli()
         {
             SignIn("ali", "1234", "38960");
             Phone.Tap("btn_buy_gigbox");
@@ -25,6 +24,12 @@ namespace WelraVan.Tests
             Phone.Tap("radioBtnGigbox");
             Phone.Tap("linearLayoutNext");
             Assert.True(Phone.Wait("گیگ باکس ۵ گیگ ۳۰ روزه"), Phone.Screen());
+        }
+
+        [Fact]
+        public void GigBoxTrafficIsPaidAtTheBank()
+        {
+            OpenGigBoxesOfAli();
             Phone.Row("recyclerview", 0);
             Phone.Tap("linear_next");
             InvoiceAndPay("linearLayoutNext", "textViewPrice TextView \" 54,500 تومان\"");
@@ -72,6 +77,22 @@ namespace WelraVan.Tests
             InvoiceAndPay("linear_next", "price TextView \" 272,500 تومان\"");
             Phone.Tap("buttonBuyCurrentService");
             Assert.True(Phone.Wait("فهرست فاکتورهای پرداخت نشده"), Phone.Screen());
+        }
+
+        [Fact]
+        public void AGigBoxThatNeedsACodeStopsOnlyItsOwnDiscountStep()
+        {
+            OpenGigBoxesOfAli();
+            Phone.Row("recyclerview", 2);
+            Phone.Tap("linear_next");
+            Assert.Contains("این گیگ باکس بدون کد تخفیف فروخته نمی‌شود؛ کد را وارد کنید", Phone.Toasts);
+            Phone.Back();
+            Phone.Tap("bottomBar_buy");
+            Phone.Tap("buttonBuyCurrentService");
+            Assert.True(Phone.Wait("RenewCurrentServiceActivity"));
+            Phone.Tap("linear_next");
+            Assert.True(Phone.Wait("price TextView \" 272,500 تومان\""), Phone.Screen());
+            Assert.Single(Phone.Toasts);
         }
 
         [Fact]

@@ -52,9 +52,10 @@ namespace WelraVan.Droid.Classes.fragment
         {
             DiscountFragment fragment = new DiscountFragment();
             Bundle args = new Bundle();
-            // Resets the shared flag so that a plain discount step does not send the gig amount
-            // left over from an earlier traffic step.
+            // Resets the shared flags so that a plain discount step neither sends the gig amount
+            // nor insists on a code left over from an earlier traffic step.
             isFromTraffic = false;
+            _pinRequire = false;
 
             _currentState = currentState;
 
