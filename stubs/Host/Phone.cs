@@ -55,15 +55,10 @@ namespace WelraVan.Host
         public void Launch() =>
             Start(app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true).Name);
 
-        public void Start(string activityName, Action<Intent> extras = null)
+        public void Start(string activityName)
         {
             var type = app.GetTypes().Single(t => t.Name == activityName && typeof(Activity).IsAssignableFrom(t));
-            Do(() =>
-            {
-                var intent = new Intent(Application.Context, type);
-                extras?.Invoke(intent);
-                StartActivity(Application.Context, intent);
-            });
+            Do(() => StartActivity(Application.Context, new Intent(Application.Context, type)));
         }
 
         public bool Tap(string id) => Do(() => Find<View>(id)?.PerformClick() != null);
@@ -108,9 +103,9 @@ namespace WelraVan.Host
         });
 
         /// <summary>Runs the UI until the text shows on the screen or in a toast since the last action.</summary>
-        public bool Wait(string text, int seconds = 15)
+        public bool Wait(string text)
         {
-            var until = DateTime.UtcNow.AddSeconds(seconds);
+            var until = DateTime.UtcNow.AddSeconds(15);
             while (DateTime.UtcNow < until)
             {
                 if (Screen().Contains(text) || OnUi(() => Toasts.Skip(toastMark).Any(t => t.Contains(text))))

@@ -492,10 +492,9 @@ namespace WelraVan.Server
             var message = JObject.Parse(body ?? "{}");
             if (string.IsNullOrWhiteSpace((string)message["Description"]))
                 return Rows(new object[0], "Totalcount");
-            message["IncidentId"] = (tickets.Count + 1).ToString();
             message["UserName"] = user["UserName"];
             tickets.Add(message);
-            return Rows(new[] { new { IncidentId = (string)message["IncidentId"], Description = (string)message["Description"] } }, "Totalcount");
+            return Rows(new[] { message }, "Totalcount");
         }
     }
 }

@@ -11,7 +11,9 @@ namespace WelraVan.Tests
             SignIn("ali", "1234", "38960");
             await Unpaid("BuyGIG", "GB5");
             Phone.Tap("btn_buy_gigbox");
-            Assert.True(Phone.Wait("مشاهده فاکتورها"));
+            Assert.True(Phone.Wait("فاکتور پرداخت نشده ترافیک دارید"), Phone.Screen());
+            Assert.Equal("MainActivity", Phone.Foreground.GetType().Name);
+            Assert.Contains("مشاهده فاکتورها", Phone.Screen());
             Phone.PressDialog(true);
             Assert.True(Phone.Wait("txt_item_cost TextView \"54,500 ریال\""), Phone.Screen());
             Assert.Contains("title TextView \"فاکتورهای گیگ باکس\"", Phone.Screen());

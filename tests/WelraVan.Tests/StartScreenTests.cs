@@ -1,4 +1,3 @@
-using System.Threading.Tasks;
 using Xunit;
 
 namespace WelraVan.Tests
@@ -46,16 +45,6 @@ namespace WelraVan.Tests
             SignIn("sara", "5678", "آفلاین");
             Assert.True(Phone.Wait("progress_day ProgressBar 5/30"));
             Assert.DoesNotContain("card_gigbox", Phone.Screen());
-        }
-
-        [Fact]
-        public async Task BuyTrafficWithAnUnpaidGigInvoiceShowsTheUnpaidDialog()
-        {
-            SignIn("ali", "1234", "38960");
-            await Unpaid("BuyGIG", "GB5");
-            Phone.Tap("btn_buy_gigbox");
-            Assert.True(Phone.Wait("فاکتور پرداخت نشده ترافیک دارید"), Phone.Screen());
-            Assert.Equal("MainActivity", Phone.Foreground.GetType().Name);
         }
 
         [Fact]
