@@ -49,34 +49,45 @@ namespace SharedProject
             EventHandler<DataRecievdEventArgs> callback = DataCallBack;
             if (e.HttpCode == HttpStatusCode.OK)
             {
-                // Each field re-parses the whole response; there is no try block here, so a
-                // missing path or bad JSON throws out of the handler and no callback fires.
-                remainedDays = JToken.Parse(e.Data).SelectToken("Content.USER.RemainedDays").ToString();
-                totalCredit = JToken.Parse(e.Data).SelectToken("Content.USER.TotalCredit").ToString();
-                remainedCredit = JToken.Parse(e.Data).SelectToken("Content.USER.RemainedCredit").ToString();
-                isOnline = JToken.Parse(e.Data).SelectToken("Content.USER.IsOnline").ToString();
-                expireDate = JToken.Parse(e.Data).SelectToken("Content.USER.ExpireDate").ToString();
-                expireDateShamsi = JToken.Parse(e.Data).SelectToken("Content.USER.ExpireDateShamsi").ToString();
-                onlineuserIp = JToken.Parse(e.Data).SelectToken("Content.USER.OnlineuserIp").ToString();
-
-                UserHolder.RemainedDays = remainedDays;
-                // An empty expiry falls back to the current local time as a string, so UserHolder
-                // never holds an empty expiry.
-                UserHolder.ExpireDate = string.IsNullOrEmpty(expireDate) ? DateTime.Now.ToString() : expireDate;
-                UserHolder.ExpireDateShamsi = string.IsNullOrEmpty(expireDateShamsi) ? DateTime.Now.ToString() : expireDateShamsi;
-                UserHolder.OnlineuserIp = onlineuserIp;
-
-                // ExpireDate, ExpireDateShamsi and OnlineuserIp are not filled in here;
-                // subscribers read them from UserHolder instead.
-                callback?.Invoke(this, new DataRecievdEventArgs
+                try
                 {
-                    Status = true,
-                    HttpCode = e.HttpCode,
-                    RemainedDays = remainedDays,
-                    TotalCredit = totalCredit,
-                    RemainedCredit = remainedCredit,
-                    IsOnline = isOnline
-                });
+                    // Each field re-parses the whole response; a missing path or bad JSON is
+                    // reported as Status false.
+                    remainedDays = JToken.Parse(e.Data).SelectToken("Content.USER.RemainedDays").ToString();
+                    totalCredit = JToken.Parse(e.Data).SelectToken("Content.USER.TotalCredit").ToString();
+                    remainedCredit = JToken.Parse(e.Data).SelectToken("Content.USER.RemainedCredit").ToString();
+                    isOnline = JToken.Parse(e.Data).SelectToken("Content.USER.IsOnline").ToString();
+                    expireDate = JToken.Parse(e.Data).SelectToken("Content.USER.ExpireDate").ToString();
+                    expireDateShamsi = JToken.Parse(e.Data).SelectToken("Content.USER.ExpireDateShamsi").ToString();
+                    onlineuserIp = JToken.Parse(e.Data).SelectToken("Content.USER.OnlineuserIp").ToString();
+
+                    UserHolder.RemainedDays = remainedDays;
+                    // An empty expiry falls back to the current local time as a string, so UserHolder
+                    // never holds an empty expiry.
+                    UserHolder.ExpireDate = string.IsNullOrEmpty(expireDate) ? DateTime.Now.ToString() : expireDate;
+                    UserHolder.ExpireDateShamsi = string.IsNullOrEmpty(expireDateShamsi) ? DateTime.Now.ToString() : expireDateShamsi;
+                    UserHolder.OnlineuserIp = onlineuserIp;
+
+                    // ExpireDate, ExpireDateShamsi and OnlineuserIp are not filled in here;
+                    // subscribers read them from UserHolder instead.
+                    callback?.Invoke(this, new DataRecievdEventArgs
+                    {
+                        Status = true,
+                        HttpCode = e.HttpCode,
+                        RemainedDays = remainedDays,
+                        TotalCredit = totalCredit,
+                        RemainedCredit = remainedCredit,
+                        IsOnline = isOnline
+                    });
+                }
+                catch (Exception)
+                {
+                    callback?.Invoke(this, new DataRecievdEventArgs
+                    {
+                        Status = false,
+                        HttpCode = e.HttpCode
+                    });
+                }
             }
             else
                 callback?.Invoke(this, new DataRecievdEventArgs

@@ -29,6 +29,7 @@ namespace SharedProject
         private void Client_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             EventHandler<DataRecievdEventArgs> callback = DataCallBack;
+            ((WebClient)sender).Dispose();
             try
             {
                 var content = e.Result;

@@ -39,16 +39,28 @@ namespace SharedProject
             EventHandler<DataRecievdEventArgs> callback = DataCallBack;
             if (e.HttpCode == HttpStatusCode.OK)
             {
-                // There is no try block here, so a missing "Content.Rows" or bad JSON throws from
-                // the handler and no callback fires.
-                string rows = JToken.Parse(e.Data).SelectToken("Content.Rows").ToString();
-                List<InvoiceReport_Model> services = JsonConvert.DeserializeObject<List<InvoiceReport_Model>>(rows);
-                callback?.Invoke(this, new DataRecievdEventArgs
+                try
                 {
-                    Status = true,
-                    HttpCode = e.HttpCode,
-                    Data = services
-                });
+                    // A missing "Content.Rows" or bad JSON is reported as Status false with an empty
+                    // list.
+                    string rows = JToken.Parse(e.Data).SelectToken("Content.Rows").ToString();
+                    List<InvoiceReport_Model> services = JsonConvert.DeserializeObject<List<InvoiceReport_Model>>(rows);
+                    callback?.Invoke(this, new DataRecievdEventArgs
+                    {
+                        Status = true,
+                        HttpCode = e.HttpCode,
+                        Data = services
+                    });
+                }
+                catch (Exception)
+                {
+                    callback?.Invoke(this, new DataRecievdEventArgs
+                    {
+                        Status = false,
+                        HttpCode = e.HttpCode,
+                        Data = new List<InvoiceReport_Model>()
+                    });
+                }
             }
             else callback?.Invoke(this, new DataRecievdEventArgs
             {

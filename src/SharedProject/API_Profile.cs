@@ -50,63 +50,70 @@ namespace SharedProject
 		{
 			var handler = DataCallBack;
 
-			// Unlike the other handlers there is no try/catch, so a malformed body or an empty
-			// Rows array throws out of this handler.
+			// A malformed body or an empty Rows array is reported as Status false.
 			if (e.HttpCode == HttpStatusCode.OK) {
 
-				string data = JToken.Parse(e.Data)
-					.SelectToken("Content.Rows").ToString();
+				try {
+					string data = JToken.Parse(e.Data)
+						.SelectToken("Content.Rows").ToString();
 
-				// Replaces Arabic yeh (U+064A) with Persian yeh (U+06CC), so text compares and
-				// displays the same way everywhere.
-				data = data.Replace("ي", "ی");
+					// Replaces Arabic yeh (U+064A) with Persian yeh (U+06CC), so text compares and
+					// displays the same way everywhere.
+					data = data.Replace("ي", "ی");
 
-				var adsl = JsonConvert.DeserializeObject<List<UserInfo_Model>>(data);
+					var adsl = JsonConvert.DeserializeObject<List<UserInfo_Model>>(data);
 
-				UserHolder.Address = adsl[0].AlarmAddress;
-				UserHolder.FirstName = adsl[0].Name;
-				UserHolder.LastName = adsl[0].Family;
-				UserHolder.Adsltypestatus = adsl[0].Adsltypestatus;
-				UserHolder.City = adsl[0].City;
-				UserHolder.Email = adsl[0].AlarmEmail;
-				UserHolder.FullName = adsl[0].FullName;
-				UserHolder.Mobile = adsl[0].AlarmMobile;
-				UserHolder.Nationalid = adsl[0].AlarmMelliCode;
-				UserHolder.PostalCode = adsl[0].PostalCode;
-				UserHolder.ProdGoodTitle = adsl[0].ProdGoodTitle;
-				UserHolder.ProdGoodId = adsl[0].Adsltype;
-				UserHolder.State = adsl[0].State;
-				UserHolder.StatusService = adsl[0].StatusService;
-				UserHolder.Statususer = adsl[0].Statususer;
-				UserHolder.Tell = adsl[0].Adsltelnum;
-				UserHolder.UserId = adsl[0].UserId;
-				UserHolder.UserName = adsl[0].Adslusername;
-				UserHolder.Canrenewcurrentservice = adsl[0].Canrenewcurrentservice;
-				UserHolder.BandWid = adsl[0].BandWid;
-				// BulkDuration uses "/" as its decimal separator; it is parsed in US format and
-				// multiplied by 1024, for example "1/5" becomes 1.5 * 1024 = 1536.
-				double Amount = (ConvertStringToDouble(adsl[0].BulkDuration.Replace("/", ".")) * 1024);
-				UserHolder.AmountTraffic = ConvertDoubleToString(Amount);
-				UserHolder.ChargeDuration = adsl[0].Chargeduration;
-				UserHolder.Price = adsl[0].Price;
-				UserHolder.AdslType = adsl[0].Adsltype;
-				UserHolder.AdslId = adsl[0].AdslId;
-				UserHolder.PannelId = adsl[0].Shahradid;
-				UserHolder.PAP = adsl[0].PapRepIdX;
-				UserHolder.CurrentServiceTraffic = adsl[0].Amount;
-				// A missing start or renew date defaults to one day before now, in the device's
-				// culture format.
-				UserHolder.StartDate = string.IsNullOrEmpty(adsl[0].Datestart) ? DateTime.Now.AddDays(-1).ToString() : adsl[0].Datestart;
-				UserHolder.RenewDate = string.IsNullOrEmpty(adsl[0].Daterenew) ? DateTime.Now.AddDays(-1).ToString() : adsl[0].Daterenew;
-				UserHolder.HasGigBox = adsl[0].HasGigBox;
-				// A missing end date defaults to now.
-				UserHolder.DateEnd = string.IsNullOrEmpty(adsl[0].Dateend) ? DateTime.Now.ToString() : adsl[0].Dateend;
+					UserHolder.Address = adsl[0].AlarmAddress;
+					UserHolder.FirstName = adsl[0].Name;
+					UserHolder.LastName = adsl[0].Family;
+					UserHolder.Adsltypestatus = adsl[0].Adsltypestatus;
+					UserHolder.City = adsl[0].City;
+					UserHolder.Email = adsl[0].AlarmEmail;
+					UserHolder.FullName = adsl[0].FullName;
+					UserHolder.Mobile = adsl[0].AlarmMobile;
+					UserHolder.Nationalid = adsl[0].AlarmMelliCode;
+					UserHolder.PostalCode = adsl[0].PostalCode;
+					UserHolder.ProdGoodTitle = adsl[0].ProdGoodTitle;
+					UserHolder.ProdGoodId = adsl[0].Adsltype;
+					UserHolder.State = adsl[0].State;
+					UserHolder.StatusService = adsl[0].StatusService;
+					UserHolder.Statususer = adsl[0].Statususer;
+					UserHolder.Tell = adsl[0].Adsltelnum;
+					UserHolder.UserId = adsl[0].UserId;
+					UserHolder.UserName = adsl[0].Adslusername;
+					UserHolder.Canrenewcurrentservice = adsl[0].Canrenewcurrentservice;
+					UserHolder.BandWid = adsl[0].BandWid;
+					// BulkDuration uses "/" as its decimal separator; it is parsed in US format and
+					// multiplied by 1024, for example "1/5" becomes 1.5 * 1024 = 1536.
+					double Amount = (ConvertStringToDouble(adsl[0].BulkDuration.Replace("/", ".")) * 1024);
+					UserHolder.AmountTraffic = ConvertDoubleToString(Amount);
+					UserHolder.ChargeDuration = adsl[0].Chargeduration;
+					UserHolder.Price = adsl[0].Price;
+					UserHolder.AdslType = adsl[0].Adsltype;
+					UserHolder.AdslId = adsl[0].AdslId;
+					UserHolder.PannelId = adsl[0].Shahradid;
+					UserHolder.PAP = adsl[0].PapRepIdX;
+					UserHolder.CurrentServiceTraffic = adsl[0].Amount;
+					// A missing start or renew date defaults to one day before now, in the device's
+					// culture format.
+					UserHolder.StartDate = string.IsNullOrEmpty(adsl[0].Datestart) ? DateTime.Now.AddDays(-1).ToString() : adsl[0].Datestart;
+					UserHolder.RenewDate = string.IsNullOrEmpty(adsl[0].Daterenew) ? DateTime.Now.AddDays(-1).ToString() : adsl[0].Daterenew;
+					UserHolder.HasGigBox = adsl[0].HasGigBox;
+					// A missing end date defaults to now.
+					UserHolder.DateEnd = string.IsNullOrEmpty(adsl[0].Dateend) ? DateTime.Now.ToString() : adsl[0].Dateend;
 
-				handler?.Invoke(this, new DataRecievdEventArgs {
-					Status = true,
-					HttpCode = e.HttpCode,
-					Data = e.Data,
-				});
+					handler?.Invoke(this, new DataRecievdEventArgs {
+						Status = true,
+						HttpCode = e.HttpCode,
+						Data = e.Data,
+					});
+				} catch (Exception) {
+					handler?.Invoke(this, new DataRecievdEventArgs {
+						Status = false,
+						HttpCode = e.HttpCode,
+						Data = e.Data
+					});
+				}
 			}
 			else {
 				handler?.Invoke(this, new DataRecievdEventArgs {

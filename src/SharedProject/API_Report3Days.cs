@@ -44,18 +44,25 @@ namespace SharedProject
 			var handler = DataCallBack;
 
 			if (e.HttpCode == HttpStatusCode.OK) {
-				// There is no try/catch here, so a bad body throws out of the handler instead of
-				// being reported as Status false.
-				string data = JToken.Parse(e.Data)
-					.SelectToken("Content.USER.UsageLog").ToString();
+				try {
+					// A bad body or a missing usage log is reported as Status false.
+					string data = JToken.Parse(e.Data)
+						.SelectToken("Content.USER.UsageLog").ToString();
 
-				var report = JsonConvert.DeserializeObject<List<Report_Model>>(data);
+					var report = JsonConvert.DeserializeObject<List<Report_Model>>(data);
 
-				handler?.Invoke(this, new DataRecievdEventArgs {
-					Status = true,
-					HttpCode = e.HttpCode,
-					Data = report
-				});
+					handler?.Invoke(this, new DataRecievdEventArgs {
+						Status = true,
+						HttpCode = e.HttpCode,
+						Data = report
+					});
+				} catch (Exception) {
+					handler?.Invoke(this, new DataRecievdEventArgs {
+						Status = false,
+						HttpCode = e.HttpCode,
+						Data = new List<Report_Model>()
+					});
+				}
 			}
 			else {
 				handler?.Invoke(this, new DataRecievdEventArgs {

@@ -71,63 +71,74 @@ namespace SharedProject
             var handler = DataCallBack;
             if (e.HttpCode == HttpStatusCode.OK)
             {
-                // The package node is read twice, once as text for deserializing and once as a
-                // token for its shape test.
-                var gigbox = JToken.Parse(e.Data).SelectToken("Content.GigBoxes.GigBox").ToString();
-                var gb = JToken.Parse(e.Data).SelectToken("Content.GigBoxes.GigBox");
-
-                // The service returns an array when several packages exist and a single object
-                // when there is one, so both shapes are handled.
-                if (gb is JArray)
+                try
                 {
-                    var gblist = JsonConvert.DeserializeObject<List<CurrentGigBox_Model>>(gigbox);
+                    // The package node is read twice, once as text for deserializing and once as a
+                    // token for its shape test.
+                    var gigbox = JToken.Parse(e.Data).SelectToken("Content.GigBoxes.GigBox").ToString();
+                    var gb = JToken.Parse(e.Data).SelectToken("Content.GigBoxes.GigBox");
 
-                    // Sorts by numeric Id, highest first, so index 0 is the newest package;
-                    // entries with a null Id sort to the front, e.g. ids null, 3, 7 order as null,
-                    // 7, 3.
-                    gblist.Sort(delegate (CurrentGigBox_Model x, CurrentGigBox_Model y)
+                    // The service returns an array when several packages exist and a single object
+                    // when there is one, so both shapes are handled.
+                    if (gb is JArray)
                     {
-                        if (x.Id == null && y.Id == null) return 0;
-                        else if (x.Id == null) return -1;
-                        else if (y.Id == null) return 1;
-                        else return Convert.ToInt64(y.Id).CompareTo(Convert.ToInt64(x.Id));
-                    });
+                        var gblist = JsonConvert.DeserializeObject<List<CurrentGigBox_Model>>(gigbox);
 
-                    string startdate = gblist[0].StartDate;
-                    string enddate = gblist[0].EndDate;
-                    string starttime = gblist[0].StartTime;
-                    string endtime = gblist[0].EndTime;
-                    string totalcredit = gblist[0].TotalCredit;
-                    string totalusage = gblist[0].TotalUsage;
+                        // Sorts by numeric Id, highest first, so index 0 is the newest package;
+                        // entries with a null Id sort to the front, e.g. ids null, 3, 7 order as null,
+                        // 7, 3.
+                        gblist.Sort(delegate (CurrentGigBox_Model x, CurrentGigBox_Model y)
+                        {
+                            if (x.Id == null && y.Id == null) return 0;
+                            else if (x.Id == null) return -1;
+                            else if (y.Id == null) return 1;
+                            else return Convert.ToInt64(y.Id).CompareTo(Convert.ToInt64(x.Id));
+                        });
 
-                    handler?.Invoke(this, new DataRecievdEventArgs { Status = true, HttpCode = e.HttpCode, Data=e.Data,
-                        StartDate= startdate,
-                        EndDate = enddate,
-                        StartTime = starttime,
-                        EndTime = endtime,
-                        TotalCredit = totalcredit,
-                        Usage = totalusage
-                    });
+                        string startdate = gblist[0].StartDate;
+                        string enddate = gblist[0].EndDate;
+                        string starttime = gblist[0].StartTime;
+                        string endtime = gblist[0].EndTime;
+                        string totalcredit = gblist[0].TotalCredit;
+                        string totalusage = gblist[0].TotalUsage;
+
+                        handler?.Invoke(this, new DataRecievdEventArgs { Status = true, HttpCode = e.HttpCode, Data=e.Data,
+                            StartDate= startdate,
+                            EndDate = enddate,
+                            StartTime = starttime,
+                            EndTime = endtime,
+                            TotalCredit = totalcredit,
+                            Usage = totalusage
+                        });
+                    }
+                    else if (gb is JObject)
+                    {
+                        // In the single-object case the fields are read by name directly, without
+                        // deserializing into the model.
+                        string startdate = JToken.Parse(gigbox).SelectToken("StartDate").ToString();
+                        string enddate = JToken.Parse(gigbox).SelectToken("EndDate").ToString();
+                        string starttime = JToken.Parse(gigbox).SelectToken("StartTime").ToString();
+                        string endtime = JToken.Parse(gigbox).SelectToken("EndTime").ToString();
+                        string totalcredit = JToken.Parse(gigbox).SelectToken("TotalCredit").ToString();
+                        string totalusage = JToken.Parse(gigbox).SelectToken("TotalUsage").ToString();
+
+                        handler?.Invoke(this, new DataRecievdEventArgs { Status = true, HttpCode = e.HttpCode, Data=e.Data,
+                            StartDate = startdate,
+                            EndDate = enddate,
+                            StartTime = starttime,
+                            EndTime = endtime,
+                            TotalCredit = totalcredit,
+                            Usage = totalusage
+                        });
+                    }
+                    else
+                        handler?.Invoke(this, new DataRecievdEventArgs { Status = false, HttpCode = e.HttpCode, Data=e.Data });
                 }
-                else if (gb is JObject)
+                catch (Exception)
                 {
-                    // In the single-object case the fields are read by name directly, without
-                    // deserializing into the model.
-                    string startdate = JToken.Parse(gigbox).SelectToken("StartDate").ToString();
-                    string enddate = JToken.Parse(gigbox).SelectToken("EndDate").ToString();
-                    string starttime = JToken.Parse(gigbox).SelectToken("StartTime").ToString();
-                    string endtime = JToken.Parse(gigbox).SelectToken("EndTime").ToString();
-                    string totalcredit = JToken.Parse(gigbox).SelectToken("TotalCredit").ToString();
-                    string totalusage = JToken.Parse(gigbox).SelectToken("TotalUsage").ToString();
-
-                    handler?.Invoke(this, new DataRecievdEventArgs { Status = true, HttpCode = e.HttpCode, Data=e.Data,
-                        StartDate = startdate,
-                        EndDate = enddate,
-                        StartTime = starttime,
-                        EndTime = endtime,
-                        TotalCredit = totalcredit,
-                        Usage = totalusage
-                    });
+                    // A missing package node, an empty list or a package without its fields is
+                    // reported as Status false.
+                    handler?.Invoke(this, new DataRecievdEventArgs { Status = false, HttpCode = e.HttpCode, Data=e.Data });
                 }
             }
             else

@@ -62,8 +62,7 @@ namespace SharedProject
         }
 
         /// <summary>
-        /// A non-OK HTTP code with network present raises no callback at all, so a listener may
-        /// wait indefinitely.
+        /// A non-OK HTTP code with network present is reported as Status false.
         /// </summary>
         private void Data_DataRecieved(object sender, WebService.DataRecievdEventArgs e)
         {
@@ -104,6 +103,8 @@ namespace SharedProject
                         handler?.Invoke(this, new DataRecievdEventArgs { Status = false });
                     }
                 }
+                else
+                    handler?.Invoke(this, new DataRecievdEventArgs { Status = false });
             }
         }
 

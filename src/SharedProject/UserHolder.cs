@@ -701,6 +701,7 @@ namespace SharedProject
             // Dropping and reopening recreates the table with a fresh default row, so reads after
             // sign-out still find a row.
             db.DropTable<User>();
+            db.Close();
             CreateOrOpenDatabase(DefaultDbPath, DefaultDbName);
         }
 

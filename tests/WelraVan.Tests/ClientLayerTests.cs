@@ -82,6 +82,31 @@ namespace WelraVan.Tests
         }
 
         [Fact]
+        public async Task AnAnswerTheClientCannotReadStillReachesItsCallback()
+        {
+            await SignIn("ali", "1234");
+            using (Answering(200, "{\"Content\":{\"GigBoxes\":{\"GigBox\":null}}}"))
+            {
+                var account = new API_Acc("ali");
+                Assert.False((await Result<API_Acc.DataRecievdEventArgs>(h => account.DataCallBack += h, account.Call)).Status);
+                var profile = new API_Profile("ali");
+                Assert.False((await Result<API_Profile.DataRecievdEventArgs>(h => profile.DataCallBack += h, profile.Call)).Status);
+                var report = new API_InvoiceReport("880101");
+                Assert.False((await Result<API_InvoiceReport.DataRecievdEventArgs>(h => report.DataCallBack += h, report.Call)).Status);
+                var usage = new API_Report3Days();
+                Assert.False((await Result<API_Report3Days.DataRecievdEventArgs>(h => usage.DataCallBack += h, usage.Call)).Status);
+                var gigbox = new API_UserGigbox();
+                Assert.False((await Result<API_UserGigbox.DataRecievdEventArgs>(h => gigbox.DataCallBack += h, gigbox.Call)).Status);
+            }
+            using (Answering(500, "{}"))
+            {
+                var version = new API_VersionCheck(AppGlobal.AppVersion, DeviceType.android);
+                var e = await Result<API_VersionCheck.DataRecievdEventArgs>(h => version.DataCallBack += h, version.Call);
+                Assert.False(e.Status || e.NoInternet);
+            }
+        }
+
+        [Fact]
         public async Task MyIpIsTheAddressTheServerSaw()
         {
             var ip = new API_GetMyIP();
@@ -240,6 +265,10 @@ namespace WelraVan.Tests
             var newest = await Result<API_UserGigbox.DataRecievdEventArgs>(h => two.DataCallBack += h, two.Call);
             Assert.Equal(("5120", "0"), (newest.TotalCredit, newest.Usage));
             Assert.Equal(DateTime.Today.AddDays(-2), Convert.ToDateTime(newest.StartDate));
+
+            await SignIn("sara", "5678");
+            var none = new API_UserGigbox();
+            Assert.False((await Result<API_UserGigbox.DataRecievdEventArgs>(h => none.DataCallBack += h, none.Call)).Status);
         }
 
         [Fact]

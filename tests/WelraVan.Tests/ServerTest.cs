@@ -30,10 +30,7 @@ namespace WelraVan.Tests
 
         protected ServerTest()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            port = FreePort();
             server = new ApiServer(Path.Combine(AppContext.BaseDirectory, "data.json"), port);
             server.Start();
             ServerAddress = "http://127.0.0.1:" + port + "/api_middleware/public/api/";
@@ -54,6 +51,39 @@ namespace WelraVan.Tests
             server.Dispose();
             server = new ApiServer(Path.Combine(AppContext.BaseDirectory, "data.json"), port);
             server.Start();
+        }
+
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int free = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return free;
+        }
+
+        /// <summary>Points the client at a server that answers every request with this code and body.</summary>
+        protected static HttpListener Answering(int code, string body)
+        {
+            string address = "http://127.0.0.1:" + FreePort() + "/";
+            var listener = new HttpListener();
+            listener.Prefixes.Add(address);
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        var context = await listener.GetContextAsync();
+                        context.Response.StatusCode = code;
+                        context.Response.Close(System.Text.Encoding.UTF8.GetBytes(body), false);
+                    }
+                    catch (Exception) { return; }
+                }
+            });
+            Environment.SetEnvironmentVariable("WELRAVAN_SERVER", address);
+            return listener;
         }
 
         /// <summary>Runs a call and returns what its callback reported.</summary>
