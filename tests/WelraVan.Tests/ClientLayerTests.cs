@@ -219,7 +219,7 @@ namespace WelraVan.Tests
             await SignIn("ali", "1234");
             var gateways = new API_PaymentGateWays();
             var bank = (await Result<API_PaymentGateWays.DataRecievdEventArgs>(h => gateways.DataCallBack += h, gateways.Call)).BankList;
-            Assert.Equal(2, bank.Count);
+            Assert.Equal(3, bank.Count);
 
             string order = await CreateInvoice("ChangeService", "S8-50", 1);
             var token = new API_GetToken(order, bank[0].Bankname, bank[0].Callbackid);

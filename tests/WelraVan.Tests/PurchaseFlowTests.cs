@@ -1,19 +1,28 @@
 using System.Linq;
+using System.Threading.Tasks;
+using SharedProject;
 using Xunit;
+using static SharedProject.Classes.Enums;
 
 namespace WelraVan.Tests
 {
     public class PurchaseFlowTests : AppTest
     {
-        /// <summary>Registers the invoice, picks the first bank and checks its payment page opened.</summary>
-        private void InvoiceAndPay(string next, string total)
+        /// <summary>
+        /// Registers the invoice (a second tap makes no second one), picks the first bank and checks
+        /// its payment page opened.
+        /// </summary>
+        private async Task InvoiceAndPay(string next, string total, FactorType type)
         {
             Assert.True(Phone.Wait(total), Phone.Screen());
             Phone.Tap(next);
-            Assert.True(Phone.Wait("بانک ملت"), Phone.Screen());
+            Phone.Tap(next);
+            Assert.True(Phone.Wait("txt_BankName TextView \"بانک تجارت\""), Phone.Screen());
             Phone.Row("payment_recyclerView", 0);
             Assert.True(Phone.Wait("MainActivity"), Phone.Screen());
             Assert.StartsWith("android.intent.action.VIEW https://bot.provider.example/api_middleware/public/payment?data=", Phone.Intents.Single());
+            var unpaid = new API_InvoiceList(type, PaymentType.UnPaid);
+            Assert.Equal(1, (await Result<API_InvoiceList.DataRecievdEventArgs>(h => unpaid.DataCallBack += h, unpaid.Call)).TotalCount);
         }
 
         private void OpenGigBoxesOfAli()
@@ -27,12 +36,12 @@ namespace WelraVan.Tests
         }
 
         [Fact]
-        public void GigBoxTrafficIsPaidAtTheBank()
+        public async Task GigBoxTrafficIsPaidAtTheBank()
         {
             OpenGigBoxesOfAli();
             Phone.Row("recyclerview", 0);
             Phone.Tap("linear_next");
-            InvoiceAndPay("linearLayoutNext", "textViewPrice TextView \" 54,500 تومان\"");
+            await InvoiceAndPay("linearLayoutNext", "textViewPrice TextView \" 54,500 تومان\"", FactorType.BuyGIG);
         }
 
         [Fact]
@@ -66,7 +75,7 @@ namespace WelraVan.Tests
         }
 
         [Fact]
-        public void RenewalIsPaidAtTheBankAndASecondOneMeetsTheUnpaidInvoice()
+        public async Task RenewalIsPaidAtTheBankAndASecondOneMeetsTheUnpaidInvoice()
         {
             SignIn("ali", "1234", "38960");
             Phone.Tap("bottomBar_buy");
@@ -74,7 +83,7 @@ namespace WelraVan.Tests
             Assert.True(Phone.Wait("RenewCurrentServiceActivity"));
             Phone.Tap("linear_next");
             Assert.True(Phone.Wait("service_dateend"));
-            InvoiceAndPay("linear_next", "price TextView \" 272,500 تومان\"");
+            await InvoiceAndPay("linear_next", "price TextView \" 272,500 تومان\"", FactorType.ChangeService);
             Phone.Tap("buttonBuyCurrentService");
             Assert.True(Phone.Wait("فهرست فاکتورهای پرداخت نشده"), Phone.Screen());
         }
@@ -96,7 +105,7 @@ namespace WelraVan.Tests
         }
 
         [Fact]
-        public void NewGigBasedServiceIsPaidAtTheBank()
+        public async Task NewGigBasedServiceIsPaidAtTheBank()
         {
             SignIn("sara", "5678", "آفلاین");
             Phone.Tap("bottomBar_buy");
@@ -105,7 +114,7 @@ namespace WelraVan.Tests
             Assert.DoesNotContain("نامحدود", Phone.Screen());
             Phone.Row("recyclerView", 1);
             Phone.Tap("linear_next");
-            InvoiceAndPay("linear_next", "price TextView \" 436,000 تومان\"");
+            await InvoiceAndPay("linear_next", "price TextView \" 436,000 تومان\"", FactorType.ChangeService);
         }
     }
 }

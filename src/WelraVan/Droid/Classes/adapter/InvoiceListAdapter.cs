@@ -137,9 +137,9 @@ namespace WelraVan.Droid.Classes.adapter
 			InvoiceListViewHolder myHolder = holder as InvoiceListViewHolder;
 
             // Totalprice is converted to Int32, so a value above Int32.MaxValue or one that is not
-            // numeric throws here. The "#,##" format groups thousands, so 1250000 becomes
-            // "1,250,000 ریال". A zero total gives an empty number before the unit.
-            myHolder.Cost.Text = Convert.ToInt32(mInvoiceList[position].Totalprice).ToString("#,##")+" ریال";
+            // numeric throws here. The "#,0" format groups thousands, so 1250000 becomes
+            // "1,250,000 ریال", and a zero total shows as "0 ریال".
+            myHolder.Cost.Text = Convert.ToInt32(mInvoiceList[position].Totalprice).ToString("#,0")+" ریال";
 			myHolder.ServiceName.Text = mInvoiceList[position].Servicename;
 			myHolder.Date.Text = mInvoiceList[position].Regdate;
 

@@ -55,9 +55,11 @@ namespace WelraVan.Droid.Classes.adapter
 			PaymentHolder myholder = holder as PaymentHolder;
 			myholder.BankName.Text = mBankList[position].Bankcaption;
 			bankLogoURL = mBankList[position].Banklogo;
-			// Lowercases a leading 'H' so a URL starting "Http" loads as "http". Substring(0, 1)
-			// throws on an empty Banklogo, and a null one fails before that.
-			if (bankLogoURL.Substring(0, 1).Equals("H"))
+			// Lowercases a leading 'H' so a URL starting "Http" loads as "http". An empty or missing
+			// logo loads nothing, so the placeholder stays.
+			if (string.IsNullOrEmpty(bankLogoURL))
+				bankLogoURL = null;
+			else if (bankLogoURL.Substring(0, 1).Equals("H"))
 			{
 				bankLogoURL = "h" + bankLogoURL.Substring(1);
 			}

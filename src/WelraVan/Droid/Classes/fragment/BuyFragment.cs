@@ -155,7 +155,7 @@ namespace WelraVan.Droid.Classes.fragment
                 // marshalled through RunOnUiThread.
                 getinvoices.DataCallBack += (sender, e) =>
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         // Dismissed on every outcome, success or failure, so the spinner never
                         // stays up after the reply.

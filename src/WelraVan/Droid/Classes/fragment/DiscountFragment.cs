@@ -212,7 +212,7 @@ namespace WelraVan.Droid.Classes.fragment
         {
             // The callback may come off the UI thread, so dialog and toast work is marshalled to
             // it.
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
                 {
                     _progress.Dismiss();
                     if (e.Status)

@@ -167,8 +167,8 @@ public override void OnCreate(Bundle savedInstanceState)
 
             _progress.SetIndeterminateDrawable(Context.Resources.GetDrawable(Resource.Drawable.ProgressBar));
 
-            // Next makes a new invoice request on every tap while connected; nothing blocks
-            // repeated taps.
+            // Next makes an invoice request while connected; the progress dialog keeps further taps
+            // off until the answer arrives.
             mNextLinear.Click += delegate {
                 networkConnection = NetworkConnectionUtil.CheckConnection(this.Context);
                 if (!networkConnection)
@@ -178,6 +178,7 @@ public override void OnCreate(Bundle savedInstanceState)
 
                 else
                 {
+                    _progress.Show();
                     Creating_Invoice();
                 }
             };
@@ -246,7 +247,7 @@ public override void OnCreate(Bundle savedInstanceState)
 
     private void PreInvoiceAPI_DataCallBack(object sender, API_PreInvoice.DataRecievdEventArgs e)
     {
-        Activity.RunOnUiThread(() =>
+        Activity?.RunOnUiThread(() =>
         {
             _progress.Dismiss();      
                 if (!e.Status)
@@ -293,8 +294,9 @@ public override void OnCreate(Bundle savedInstanceState)
 
     private void InvoiceAPI_DataCallBack(object sender, API_CreatingInvoice.DataRecievdEventArgs e)
     {
-        Activity.RunOnUiThread(() =>
+        Activity?.RunOnUiThread(() =>
         {
+            _progress.Dismiss();
             if (!e.Status)
             {
 
@@ -325,7 +327,7 @@ public override void OnCreate(Bundle savedInstanceState)
         private void GetInvoice_DataCallBack(object sender, API_InvoiceList.DataRecievdEventArgs e)
         {
 
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 if (e.Status)
                 {

@@ -39,10 +39,9 @@ namespace WelraVan.Droid.Classes.fragment
         private List<GigBox_Model> mServicesList = new List<GigBox_Model>();
         private bool _GigBoxSelected = false;
         /// <summary>
-        /// Static, so the state comes from the most recent newInstance call, not from the empty
-        /// Bundle.
+        /// Read from the Arguments bundle, so each instance keeps its own step, also when restored.
         /// </summary>
-        private static int _currentState;
+        private int _currentState;
         GigBoxFragment.GigBoxNextState newState;
         private GigBox_Model _GigBoxClicked;
         bool networkConnection;
@@ -53,7 +52,7 @@ namespace WelraVan.Droid.Classes.fragment
             GigBoxFragment fragment = new GigBoxFragment();
             Bundle args = new Bundle();
 
-            _currentState = currentState;
+            args.PutInt("currentState", currentState);
 
             fragment.Arguments = args;
 
@@ -83,6 +82,7 @@ namespace WelraVan.Droid.Classes.fragment
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            _currentState = Arguments.GetInt("currentState");
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -177,7 +177,7 @@ namespace WelraVan.Droid.Classes.fragment
             // Dismissed before being marshalled to the UI thread, unlike the other callbacks,
             // which dismiss inside RunOnUiThread.
             _progress.Dismiss();
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 if (e.Status)
                 {

@@ -56,7 +56,7 @@ namespace WelraVan.Droid.Classes.fragment
         {
             base.OnCreate(savedInstanceState);
         }
-        static View view;
+        View view;
         ObjectAnimator animation;
         private Button mBuyCurrentServiceBtn, mBuyTrafficServiceBtn;
         private ScrollView mScrollView;
@@ -93,8 +93,8 @@ namespace WelraVan.Droid.Classes.fragment
             InitializeVar(view);
             SettingFont();
             SettingSise();
-            // Without a connection, no requests are sent and the spinner opened in InitializeVar
-            // stays as it is.
+            // Without a connection, no requests are sent, so the spinner opened in InitializeVar
+            // is closed here.
             if (NetworkConnectionUtil.CheckConnection(Context))
             {
                 GetUserInfo();
@@ -102,6 +102,7 @@ namespace WelraVan.Droid.Classes.fragment
             }
             else
             {
+                _progress.Dismiss();
                 if (UserVisibleHint)
                     Toast.MakeText(Context, Resources.GetString(Resource.String.mpt_network_error_msg), ToastLength.Short).Show();
             }
@@ -317,7 +318,7 @@ namespace WelraVan.Droid.Classes.fragment
         {
             // Network callbacks may arrive off the UI thread, so all view updates are posted to
             // it.
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 if (e.Status)
                 {
@@ -342,6 +343,9 @@ namespace WelraVan.Droid.Classes.fragment
                 }
                 else
                 {
+                    // The account request that would stop the pull-to-refresh indicator is not
+                    // sent, so it is stopped here.
+                    mSwipeRefreshLayout.Refreshing = false;
                     if (UserVisibleHint)
                         Toast.MakeText(Context, Resources.GetString(Resource.String.mpt_dataget_error_msg), ToastLength.Short).Show();
                 }
@@ -365,7 +369,7 @@ namespace WelraVan.Droid.Classes.fragment
         }
         private void UserAcc_DataCallBack(object sender, API_Acc.DataRecievdEventArgs e)
         {
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 // The pull-to-refresh indicator is stopped on the account response whether it
                 // succeeded or failed.
@@ -457,7 +461,7 @@ namespace WelraVan.Droid.Classes.fragment
         }
         private void GetUserGigBox_DataCallBack(object sender, API_UserGigbox.DataRecievdEventArgs e)
         {
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 if (e.Status)
                 {
@@ -539,7 +543,7 @@ namespace WelraVan.Droid.Classes.fragment
             API_InvoiceList getinvoices = new API_InvoiceList(FactorType, PaymentType.UnPaid);
             getinvoices.DataCallBack += delegate (object sender, API_InvoiceList.DataRecievdEventArgs e)
             {
-                Activity.RunOnUiThread(() =>
+                Activity?.RunOnUiThread(() =>
                 {
                     // Closes the spinner shown by the buy-traffic click, whatever the outcome.
                     _progress.Dismiss();
@@ -575,7 +579,7 @@ namespace WelraVan.Droid.Classes.fragment
         }
         private void GetSlider_DataCallBack(object sender, API_1544Promotions.DataRecievdEventArgs e)
         {
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 // The spinner is closed by the promotions response too, so whichever of the two
                 // responses arrives first hides it.

@@ -32,6 +32,7 @@ namespace WelraVan.Droid.Classes.fragment
         private RelativeLayout mSlider;
         private EditText mCityCode;
         private EditText mPhoneNumber;
+        private string mCheckedLine;
         private Android.Support.V7.Widget.CardView mCardView;
         private RelativeLayout mTopLayer;
         private LinearLayout mCheckLine;
@@ -231,24 +232,25 @@ namespace WelraVan.Droid.Classes.fragment
         private async void GetUserAdslStatus()
         {
             // The line is looked up by the city code and number joined with no separator.
+            mCheckedLine = mCityCode.Text + "-" + mPhoneNumber.Text;
             SharedProject.API.API_UserAdslStatus userinfo = new SharedProject.API.API_UserAdslStatus(mCityCode.Text + mPhoneNumber.Text);
             userinfo.DataCallBack += AdslStatus_DataCallBack;
             await userinfo.Call(); 
         }
 
         /// <summary>
-        /// The callback may arrive off the UI thread, so all view work is posted to it; it also
-        /// reads the edit texts again, which may have changed since the request.
+        /// The callback may arrive off the UI thread, so all view work is posted to it; it shows
+        /// the line that was checked, even if the edit texts have changed since the request.
         /// </summary>
         private void AdslStatus_DataCallBack(object sender, SharedProject.API.API_UserAdslStatus.DataRecievdEventArgs e)
         {
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 _progress.Dismiss();
 
                 if (e.Status)
                 {
-                    ShowMessageUtil.ShowCheckAdsl(Activity, e.Description, "OK", mCityCode.Text + "-" +mPhoneNumber.Text );
+                    ShowMessageUtil.ShowCheckAdsl(Activity, e.Description, "OK", mCheckedLine);
                 }
                 else
                 {
@@ -259,7 +261,7 @@ namespace WelraVan.Droid.Classes.fragment
         private void GetSlider_DataCallBack(object sender, API_1544Promotions.DataRecievdEventArgs e)
         {
             // Dismissing first makes sure the spinner goes away on both success and failure.
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 _progress.Dismiss();
                 if (e.Status)

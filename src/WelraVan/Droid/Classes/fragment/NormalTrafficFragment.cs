@@ -32,15 +32,14 @@ namespace WelraVan.Droid.Classes.fragment
         NormalTrafficNextState newState;
         double selectedGig;
         /// <summary>
-        /// Static, so every instance shares one state value, and the last newInstance call decides
-        /// it for all of them; it is not saved in the Arguments bundle.
+        /// Read from the Arguments bundle, so each instance keeps its own step, also when restored.
         /// </summary>
-        static int _currentState;
+        int _currentState;
         public static NormalTrafficFragment newInstance(int currentState)
         {
             NormalTrafficFragment fragment = new NormalTrafficFragment();
             Bundle args = new Bundle();
-            _currentState = currentState;
+            args.PutInt("currentState", currentState);
             fragment.Arguments = args;
             return fragment;
         }
@@ -76,6 +75,7 @@ namespace WelraVan.Droid.Classes.fragment
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            _currentState = Arguments.GetInt("currentState");
           
         }
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

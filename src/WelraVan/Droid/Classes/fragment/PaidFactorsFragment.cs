@@ -22,10 +22,7 @@ namespace WelraVan.Droid.Classes.fragment
         private List<InvoiceList_Model> mInvoiceList;
         private InvoiceListAdapter mAdapter;
         string factorType;
-        /// <summary>
-        /// Static, so the view is shared across all instances and outlives this fragment.
-        /// </summary>
-        private static View view;
+        private View view;
         private bool networkConnection;
         private TextView mNoInvoice;
         ProgressDialog _progress;
@@ -106,7 +103,7 @@ namespace WelraVan.Droid.Classes.fragment
 
         private void GetInvoice_DataCallBack(object sender, DataRecievdEventArgs e)
         {
-            Activity.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 _progress.Dismiss();
                 if (e.Status)

@@ -145,7 +145,7 @@ namespace WelraVan.Droid.Classes.fragment
             }
             private void Getways_DataCallBack(object sender, API_PaymentGateWays.DataRecievdEventArgs e)
             {
-                Activity.RunOnUiThread(() =>
+                Activity?.RunOnUiThread(() =>
                 {
                     _progress.Dismiss();
                     if (e.Status)
@@ -201,7 +201,7 @@ namespace WelraVan.Droid.Classes.fragment
             }
             private void GetToken_CallBack(object sender, API_GetToken.DataRecievdEventArgs e)
             {
-                Activity.RunOnUiThread(() =>
+                Activity?.RunOnUiThread(() =>
                 {
                     if (e.Status)
                     {

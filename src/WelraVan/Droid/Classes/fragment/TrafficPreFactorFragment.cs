@@ -138,6 +138,8 @@ namespace WelraVan.Droid.Classes.fragment
                 }
                 else
                 {
+                    // The progress dialog keeps further taps off until the invoice answer arrives.
+                    _progress.Show();
                     Creating_Invoice();
                 }
             };
@@ -211,7 +213,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// </summary>
         void PreInvoiceAPI_DataCallBack(object sender, SharedProject.API_PreInvoice.DataRecievdEventArgs e)
         {
-            this.Activity.RunOnUiThread(() =>
+            this.Activity?.RunOnUiThread(() =>
              {
                  // The progress dialog is dismissed before any other work so it closes on failure
                  // as well as on success.
@@ -260,9 +262,9 @@ namespace WelraVan.Droid.Classes.fragment
         }
         void InvoiceAPI_DataCallBack(object sender, SharedProject.API_CreatingInvoice.DataRecievdEventArgs e)
         {
-            this.Activity.RunOnUiThread(() =>
+            this.Activity?.RunOnUiThread(() =>
             {
-
+                _progress.Dismiss();
                 if (!e.Status)
                 {
                     Android.Widget.Toast.MakeText(Context, Resources.GetString(Resource.String.warn_problem_internet), Android.Widget.ToastLength.Short).Show();

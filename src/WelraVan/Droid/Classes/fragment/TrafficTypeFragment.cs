@@ -22,12 +22,12 @@ namespace WelraVan.Droid.Classes.fragment
         /// <returns>New TrafficTypeFragment instance</returns>
         public static TrafficTypeFragment newInstance(int currentState)
         {
-            // The step number is kept in a static field rather than the bundle, so it is shared by
-            // all instances and lost if the process is restarted.
+            // The step number is kept in the bundle, so each instance keeps its own, also when
+            // restored.
             var fragment = new TrafficTypeFragment();
             var bundle = new Android.OS.Bundle();
 
-            _currentState = currentState;
+            bundle.PutInt("currentState", currentState);
 
             fragment.Arguments = bundle;
 
@@ -39,6 +39,7 @@ namespace WelraVan.Droid.Classes.fragment
         public override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            _currentState = Arguments.GetInt("currentState");
         }
 
         public override Android.Views.View OnCreateView(
@@ -157,7 +158,7 @@ namespace WelraVan.Droid.Classes.fragment
         private Android.Widget.RadioButton mNormalBtn, mGigBoxBtn;
         private Android.Widget.TextView mRemaineDay, mTodaylabel, mServiceName, mServiceLabel, mNormalDescription, mGigBoxDescription, mNextStateTxt;
         private int today = -1;
-        private static int _currentState;
+        private int _currentState;
         private Android.Widget.ImageView mServiceLogo;
         private SharedProject.Classes.Enums.TrafficType _trafficType;
     }

@@ -12,7 +12,7 @@ namespace WelraVan.Droid.Classes.fragment
         private System.Collections.Generic.List<SharedProject.InvoiceList_Model> mInvoiceList;
         private WelraVan.Droid.Classes.adapter.InvoiceListAdapter mAdapter;
         private string factorType;
-        private static Android.Views.View view;
+        private Android.Views.View view;
         private bool networkConnection;
         private Android.Widget.TextView mNoInvoice;
         Android.App.ProgressDialog _progress;
@@ -95,7 +95,7 @@ namespace WelraVan.Droid.Classes.fragment
         }
         void GetInvoice_DataCallBack(object sender, SharedProject.API_InvoiceList.DataRecievdEventArgs e)
         {
-            this.Activity.RunOnUiThread(() =>
+            this.Activity?.RunOnUiThread(() =>
            {
                _progress.Dismiss();
 
@@ -162,7 +162,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// </summary>
         private void DeleteInvoice_DataCallBack(object sender, SharedProject.API_DeleteInvoice.DataRecievdEventArgs e)
         {
-            this.Activity.RunOnUiThread(() =>
+            this.Activity?.RunOnUiThread(() =>
           {
 
               if (e.Status)
