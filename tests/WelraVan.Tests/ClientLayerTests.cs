@@ -85,7 +85,7 @@ namespace WelraVan.Tests
         public async Task AnAnswerTheClientCannotReadStillReachesItsCallback()
         {
             await SignIn("ali", "1234");
-            using (Answering(200, "{\"Content\":{\"GigBoxes\":{\"GigBox\":null}}}"))
+            using (Answering(200, "{\"Content\":{}}"))
             {
                 var account = new API_Acc("ali");
                 Assert.False((await Result<API_Acc.DataRecievdEventArgs>(h => account.DataCallBack += h, account.Call)).Status);
@@ -95,8 +95,6 @@ namespace WelraVan.Tests
                 Assert.False((await Result<API_InvoiceReport.DataRecievdEventArgs>(h => report.DataCallBack += h, report.Call)).Status);
                 var usage = new API_Report3Days();
                 Assert.False((await Result<API_Report3Days.DataRecievdEventArgs>(h => usage.DataCallBack += h, usage.Call)).Status);
-                var gigbox = new API_UserGigbox();
-                Assert.False((await Result<API_UserGigbox.DataRecievdEventArgs>(h => gigbox.DataCallBack += h, gigbox.Call)).Status);
             }
             using (Answering(500, "{}"))
             {

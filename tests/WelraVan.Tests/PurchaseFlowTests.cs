@@ -95,6 +95,12 @@ namespace WelraVan.Tests
             Phone.Row("recyclerview", 2);
             Phone.Tap("linear_next");
             Assert.Contains("این گیگ باکس بدون کد تخفیف فروخته نمی‌شود؛ کد را وارد کنید", Phone.Toasts);
+            Phone.Type("code", "W1405");
+            Phone.Tap("send_code");
+            Assert.True(Phone.Wait("تایید کد"));
+            Phone.PressDialog(true);
+            Phone.Tap("linear_next");
+            Assert.True(Phone.Wait("textViewPrice TextView \" 294,300 تومان\""), Phone.Screen());
             Phone.Back();
             Phone.Tap("bottomBar_buy");
             Phone.Tap("buttonBuyCurrentService");
