@@ -49,12 +49,12 @@ namespace SharedProject
                     // Throws if "Content.Rows" is missing, since SelectToken then yields null; the
                     // catch below turns that into an empty list.
                     string rows = JToken.Parse(e.Data).SelectToken("Content.Rows").ToString();
-                    List<Slider_Model> services = JsonConvert.DeserializeObject<List<Slider_Model>>(rows);
+                    List<Slider_Model> sliders = JsonConvert.DeserializeObject<List<Slider_Model>>(rows);
                     callback?.Invoke(this, new DataRecievdEventArgs
                     {
                         Status = true,
                         HttpCode = e.HttpCode,
-                        SliderList = services,
+                        SliderList = sliders,
                     });
                 }
                 catch

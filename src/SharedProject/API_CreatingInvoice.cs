@@ -61,10 +61,10 @@ namespace SharedProject
                     if (JToken.Parse(e.Data).SelectToken("Content.Totalcount").ToString() == "1")
                     {
                         string rows = JToken.Parse(e.Data).SelectToken("Content.Rows").ToString();
-                        List<InvoiceReport_Model> invoice = JsonConvert.DeserializeObject<List<InvoiceReport_Model>>(rows);
+                        List<InvoiceReport_Model> invoiceRows = JsonConvert.DeserializeObject<List<InvoiceReport_Model>>(rows);
                         // Order id and USSD code come from the first row only.
-                        string ordrid = invoice[0].Orderid;
-                        string ussdCode = invoice[0].Ussdcode;
+                        string ordrid = invoiceRows[0].Orderid;
+                        string ussdCode = invoiceRows[0].Ussdcode;
                         callback?.Invoke(this, new DataRecievdEventArgs
                         {
                             Status = true,

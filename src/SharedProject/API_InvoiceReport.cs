@@ -44,12 +44,12 @@ namespace SharedProject
                     // A missing "Content.Rows" or bad JSON is reported as Status false with an empty
                     // list.
                     string rows = JToken.Parse(e.Data).SelectToken("Content.Rows").ToString();
-                    List<InvoiceReport_Model> services = JsonConvert.DeserializeObject<List<InvoiceReport_Model>>(rows);
+                    List<InvoiceReport_Model> reports = JsonConvert.DeserializeObject<List<InvoiceReport_Model>>(rows);
                     callback?.Invoke(this, new DataRecievdEventArgs
                     {
                         Status = true,
                         HttpCode = e.HttpCode,
-                        Data = services
+                        Data = reports
                     });
                 }
                 catch (Exception)

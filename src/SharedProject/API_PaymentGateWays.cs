@@ -51,10 +51,10 @@ namespace SharedProject
 				try {
 
 					// Content is expected to hold a JSON array of gateway objects.
-					string setting = JToken.Parse(e.Data)
+					string gateways = JToken.Parse(e.Data)
 						.SelectToken("Content").ToString();
 
-					var BankList = JsonConvert.DeserializeObject<List<PaymentGateWays_Model>>(setting);
+					var BankList = JsonConvert.DeserializeObject<List<PaymentGateWays_Model>>(gateways);
 
 					handler?.Invoke(this, new DataRecievdEventArgs {
 						Status = true,

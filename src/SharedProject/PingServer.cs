@@ -22,19 +22,19 @@ namespace SharedProject
             if (url.Contains("https://"))
             {
                 url = url.Replace("https://", "");
-                String[] SplitedURJ = Regex.Split(url, "/");
-                url = SplitedURJ[0];
+                String[] SplitedURL = Regex.Split(url, "/");
+                url = SplitedURL[0];
             }
             if (url.Contains("http://"))
             {
                 url = url.Replace("http://", "");
-                String[] SplitedURJ = Regex.Split(url, "/");
-                url = SplitedURJ[0];
+                String[] SplitedURL = Regex.Split(url, "/");
+                url = SplitedURL[0];
             }
             if (url.Contains(":"))
             {
-                String[] SplitedURJ = Regex.Split(url, ":");
-                url = SplitedURJ[0];
+                String[] SplitedURL = Regex.Split(url, ":");
+                url = SplitedURL[0];
             }
             this.url = url;
         }

@@ -32,7 +32,7 @@ namespace SharedProject
 
             // The query runs lazily, so the emptiness check below sees the table as it is after
             // creation.
-            TableQuery<User> alarm = db.Table<User>();   
+            TableQuery<User> users = db.Table<User>();   
             user = new User();
             user.UserId = "";
             user.Username = "";
@@ -74,7 +74,7 @@ namespace SharedProject
             user.StartDate = "";
             user.RenewDate = "";
             user.HasGigBox = "";
-            if (!alarm.Any())
+            if (!users.Any())
             {
                 db.InsertOrReplace(user);
             }
@@ -110,8 +110,8 @@ namespace SharedProject
         public static List<User> GetAllData()
         {
             // Reads the whole table each time; the properties below use only its first row.
-            TableQuery<User> alarm = db.Table<User>();
-            return alarm.ToList();
+            TableQuery<User> users = db.Table<User>();
+            return users.ToList();
         }
 
 

@@ -93,7 +93,7 @@ namespace WelraVan.Droid.Classes.adapter
 			FontUtil.SettingTextViewMobileFaNumMediumFont(txt_serviceName, mActivity.BaseContext);
 
 			//Registered the click listener
-			itemView.Click += DeleteInvoice;
+			itemView.Click += Invoice_Clicked;
 
 			InvoiceListViewHolder holder = new InvoiceListViewHolder(itemView)
 			{
@@ -106,10 +106,9 @@ namespace WelraVan.Droid.Classes.adapter
 		}
 
 		/// <summary>
-		/// Despite its name, this only reports the tapped invoice to the listener. It removes
-		/// nothing from the list.
+		/// Reports the tapped invoice to the listener; it removes nothing from the list.
 		/// </summary>
-		private void DeleteInvoice(object sender, EventArgs e)
+		private void Invoice_Clicked(object sender, EventArgs e)
 		{
 			// The row position is looked up at tap time, because a recycled view can hold a
 			// different position than when it was created.

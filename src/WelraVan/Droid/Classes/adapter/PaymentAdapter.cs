@@ -78,7 +78,7 @@ namespace WelraVan.Droid.Classes.adapter
 
 			FontUtil.SettingTextViewMobileMediumFont(txt_BankName, mActivity);
 			//Registered the click listener
-			itemView.Click += Bank_Getway_Clicked;
+			itemView.Click += Bank_Gateway_Clicked;
 
 			PaymentHolder holder = new PaymentHolder(itemView)
 			{
@@ -90,7 +90,7 @@ namespace WelraVan.Droid.Classes.adapter
 		}
 
 
-		private void Bank_Getway_Clicked(object sender, EventArgs e)
+		private void Bank_Gateway_Clicked(object sender, EventArgs e)
 		{
 			// The position is resolved at tap time from the view, so it follows recycling.
 			position = mRecyclerView.GetChildAdapterPosition((View)sender);
@@ -114,7 +114,7 @@ namespace WelraVan.Droid.Classes.adapter
 
 		public interface ViewClickListener
 		{
-			void onImageClicked(PaymentGateWays_Model bankClickes);
+			void onImageClicked(PaymentGateWays_Model bankClicked);
 		}
 
 

@@ -83,7 +83,7 @@ namespace WelraVan.Droid.Classes.fragment
                 {
                     intent.PutExtra("title", Resources.GetString(Resource.String.ActivityTitleServiceRenew));
                     intent.PutExtra("type", 1);
-                    IsPoenFactor(FactorType.ChangeService, intent);
+                    IsOpenFactor(FactorType.ChangeService, intent);
                 }
                 else
                 {
@@ -95,21 +95,21 @@ namespace WelraVan.Droid.Classes.fragment
             {
                 GigIntent.PutExtra("title", Resources.GetString(Resource.String.ActivityTitleServiceNewGig));
                 GigIntent.PutExtra("isgigbase", true);
-                IsPoenFactor(FactorType.ChangeService, GigIntent);
+                IsOpenFactor(FactorType.ChangeService, GigIntent);
             };
 
             mBuyUnlimitedService.Click += (d, e) =>
             {
                 GigIntent.PutExtra("title", Resources.GetString(Resource.String.ActivityTitleServiceNew));
                 GigIntent.PutExtra("isgigbase", false);
-                IsPoenFactor(FactorType.ChangeService, GigIntent);
+                IsOpenFactor(FactorType.ChangeService, GigIntent);
             };
             mBuyTraffic.Click += (d, e) =>
             {
                 // A fresh intent is built on each click, so no extras carry over between taps.
                 var intentbuySTC = new Intent(Android.App.Application.Context, typeof(BuyTrafficActivity));
 
-                IsPoenFactor(FactorType.BuyGIG, intentbuySTC);
+                IsOpenFactor(FactorType.BuyGIG, intentbuySTC);
             };
         }
 
@@ -135,7 +135,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// list instead. Being async void, a failure inside Call is not observed by the click
         /// handler.
         /// </summary>
-        private async void IsPoenFactor(FactorType FactorType, Intent intent)
+        private async void IsOpenFactor(FactorType FactorType, Intent intent)
         {
             networkConnection = NetworkConnectionUtil.CheckConnection(Context);
             if (networkConnection == false)

@@ -92,7 +92,7 @@ namespace WelraVan.Droid.Classes.fragment
             base.OnViewCreated(view, savedInstanceState);
             InitializeVar(view);
             SettingFont();
-            SettingSise();
+            SettingSize();
             // Without a connection, no requests are sent, so the spinner opened in InitializeVar
             // is closed here.
             if (NetworkConnectionUtil.CheckConnection(Context))
@@ -203,14 +203,14 @@ namespace WelraVan.Droid.Classes.fragment
                      // invoice check runs either way.
                      if (UserVisibleHint)
                          _progress.Show();
-                     IsPoenFactor(FactorType.BuyGIG, gigintent);
+                     IsOpenFactor(FactorType.BuyGIG, gigintent);
                  };
         }
         /// <summary>
         /// All sizes scale with screen width in pixels. For example, on a 1080 px wide screen the
         /// top layer is 1080 / 1.7 ≈ 635 px high, and the buttons are 1080 / 3.8 ≈ 284 px high.
         /// </summary>
-        public void SettingSise()
+        public void SettingSize()
         {
             DisplayMetrics displaymetrics = Resources.DisplayMetrics;
             int width = ConvertPixelsToDp(displaymetrics.WidthPixels);
@@ -538,7 +538,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// the purchase intent is not started. On a failed request, only a toast appears, and only
         /// when the fragment is visible.
         /// </summary>
-        private async void IsPoenFactor(FactorType FactorType, Intent intent)
+        private async void IsOpenFactor(FactorType FactorType, Intent intent)
         {
             API_InvoiceList getinvoices = new API_InvoiceList(FactorType, PaymentType.UnPaid);
             getinvoices.DataCallBack += delegate (object sender, API_InvoiceList.DataRecievdEventArgs e)

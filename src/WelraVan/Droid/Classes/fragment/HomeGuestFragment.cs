@@ -57,7 +57,7 @@ namespace WelraVan.Droid.Classes.fragment
             base.OnViewCreated(view, savedInstanceState);
 
             InitializeVar(view);
-            SettingSise();
+            SettingSize();
             FontSetting();
             // The slider is only requested when a connection exists; otherwise it stays empty and
             // no retry happens on this screen.
@@ -135,8 +135,8 @@ namespace WelraVan.Droid.Classes.fragment
             if (NetworkConnectionUtil.CheckConnection(Context))
             {
                 Android.Net.Uri parse_url = Android.Net.Uri.Parse(url);
-                Android.Content.Intent openUploadPageIntent = new Android.Content.Intent(Android.Content.Intent.ActionView, parse_url);
-                StartActivity(openUploadPageIntent); 
+                Android.Content.Intent openUrlIntent = new Android.Content.Intent(Android.Content.Intent.ActionView, parse_url);
+                StartActivity(openUrlIntent); 
             }  
             else
             {
@@ -185,7 +185,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// layer is 635 px high, the button margin is 469 px, button height is 284 px and top
         /// padding is 120 px.
         /// </summary>
-        public void SettingSise()
+        public void SettingSize()
         {
             DisplayMetrics metrics = Resources.DisplayMetrics;
             // Convert.ToInt16 rounds to the nearest value and throws OverflowException above

@@ -140,10 +140,10 @@ namespace WelraVan.Droid.Classes.fragment
             private async void GetBankList()
             {
                 API_PaymentGateWays gateways = new API_PaymentGateWays();
-                gateways.DataCallBack += Getways_DataCallBack;
+                gateways.DataCallBack += Gateways_DataCallBack;
                 await gateways.Call();
             }
-            private void Getways_DataCallBack(object sender, API_PaymentGateWays.DataRecievdEventArgs e)
+            private void Gateways_DataCallBack(object sender, API_PaymentGateWays.DataRecievdEventArgs e)
             {
                 Activity?.RunOnUiThread(() =>
                 {
@@ -169,7 +169,7 @@ namespace WelraVan.Droid.Classes.fragment
                 });
             }
 
-            public void onImageClicked(PaymentGateWays_Model bankClickes)
+            public void onImageClicked(PaymentGateWays_Model bankClicked)
             {
                 // The connection is checked again on every click because it may have dropped after
                 // the list loaded.
@@ -179,7 +179,7 @@ namespace WelraVan.Droid.Classes.fragment
                    Toast.MakeText(Context, Resources.GetString(Resource.String.common_networkError), ToastLength.Short).Show(); 
                 }
                 else
-                    GetToken(_orderId, bankClickes.Bankname, bankClickes.Callbackid);
+                    GetToken(_orderId, bankClicked.Bankname, bankClicked.Callbackid);
             }
             /// <summary>
             /// The host is told about the bank click only after the browser intent has been

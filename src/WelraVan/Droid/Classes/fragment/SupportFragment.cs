@@ -22,7 +22,7 @@ namespace WelraVan.Droid.Classes.fragment
     public class SupportFragment : Android.Support.V4.App.Fragment, View.IOnClickListener
     {
         private ImageView mTopImage, mImageView;
-        private TextView mTitle, mDevelpoedLink, mVersion;
+        private TextView mTitle, mDevelopedLink, mVersion;
         private ImageButton mInstagram, mTelegram, mWebButton;
         private RelativeLayout mWebSearch;
         private Button mSendMessageBtn, mContactBtn, mFAQBtn;
@@ -65,7 +65,7 @@ namespace WelraVan.Droid.Classes.fragment
             mFAQBtn = view.FindViewById<Button>(Resource.Id.fagBtn);
             mScrollView = view.FindViewById<ScrollView>(Resource.Id.supportLayout);
             mImageView = view.FindViewById<ImageView>(Resource.Id.bottomImage);
-            mDevelpoedLink = view.FindViewById<TextView>(Resource.Id.developedLink);
+            mDevelopedLink = view.FindViewById<TextView>(Resource.Id.developedLink);
             mVersion = view.FindViewById<TextView>(Resource.Id.versionTxtView);
             mInstagram = view.FindViewById<ImageButton>(Resource.Id.instagramBtn);
             mTelegram = view.FindViewById<ImageButton>(Resource.Id.telegramBtn);
@@ -93,7 +93,7 @@ namespace WelraVan.Droid.Classes.fragment
             mWebButton.SetOnClickListener(this);
             // This link is wired with an event rather than OnClick, so it has no case in the
             // switch.
-            mDevelpoedLink.Click += (d, e) =>
+            mDevelopedLink.Click += (d, e) =>
             {
                 Android.Net.Uri uri = Android.Net.Uri.Parse(Address.ValvoVex);
                 Intent intent = new Intent(Intent.ActionView, uri);
