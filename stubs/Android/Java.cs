@@ -45,15 +45,6 @@ namespace Java.Lang
         public uint ToUInt32(IFormatProvider provider) => Convert.ToUInt32(value);
         public ulong ToUInt64(IFormatProvider provider) => Convert.ToUInt64(value);
     }
-
-    public sealed class Float : Number
-    {
-        private Float(float value) : base(value) { }
-
-        public static Float ValueOf(float value) => new Float(value);
-
-        public static explicit operator double(Float number) => number.value;
-    }
 }
 
 namespace Java.Util

@@ -175,8 +175,8 @@ namespace WelraVan.Droid.Classes.fragment
                                     // The invoice list is filtered by this key: only ChangeService
                                     // maps to "service", every other type, such as BuyGIG, maps to
                                     // "gig".
-                                    intentbutton.PutExtra("invoicetype", (int)FactorType == (int)FactorType.ChangeService ? "service" : "gig");
-                                    intentbutton.PutExtra("invoiceListTitle", (int)FactorType == (int)FactorType.ChangeService ? Resources.GetString(Resource.String.ActivityTitleInvoicelistService) : Resources.GetString(Resource.String.ActivityTitleInvoicelistGig));
+                                    intentbutton.PutExtra("invoicetype", FactorType == FactorType.ChangeService ? "service" : "gig");
+                                    intentbutton.PutExtra("invoiceListTitle", FactorType == FactorType.ChangeService ? Resources.GetString(Resource.String.ActivityTitleInvoicelistService) : Resources.GetString(Resource.String.ActivityTitleInvoicelistGig));
                                     StartActivity(intentbutton);
 
                                 });

@@ -263,8 +263,8 @@ public override void OnCreate(Bundle savedInstanceState)
                     // End date is the start plus Count months, e.g. a start of the 10th with Count
                     // 3 ends on the 10th three months later. Convert.ToInt16 throws if Count is
                     // outside the Int16 range.
-                    mEndDate.Text = invoice.DateType == 1 ? dateCalendar.Miladi2Shamsi(DateTime.Now.AddMonths((int)Convert.ToInt16(invoice.Count))) :
-                                                              dateCalendar.Miladi2Shamsi(Convert.ToDateTime(UserHolder.ExpireDate).AddMonths((int)Convert.ToInt16(invoice.Count)));
+                    mEndDate.Text = invoice.DateType == 1 ? dateCalendar.Miladi2Shamsi(DateTime.Now.AddMonths(Convert.ToInt16(invoice.Count))) :
+                                                              dateCalendar.Miladi2Shamsi(Convert.ToDateTime(UserHolder.ExpireDate).AddMonths(Convert.ToInt16(invoice.Count)));
                     mGig.Text = _gigAmount + " " + Resources.GetString(Resource.String.general_for);
                     mMonth.Text = invoice.Count + " " + Resources.GetString(Resource.String.account_month);
 
@@ -281,12 +281,12 @@ public override void OnCreate(Bundle savedInstanceState)
                         int tempDiscount = string.IsNullOrEmpty(e.Discount) ? 0 : Convert.ToInt32(e.Discount);
                         if (tempDiscount == 0)
                             mDiscount.Text = "صفر";
-                        else mDiscount.Text = " " + Convert.ToInt32(tempDiscount).ToString("#,##") + "ریال ";
+                        else mDiscount.Text = " " + tempDiscount.ToString("#,##") + "ریال ";
                 
                         // Tax is what remains after price and discount, e.g. total 330000 minus
                         // 100000 × 3 minus 0 gives 30000.
                         var tempTax = Convert.ToInt32(e.TotalCost) - (Convert.ToInt32(e.Price) * Convert.ToInt32(invoice.Count)) - tempDiscount;
-                    mTax.Text = " " + Convert.ToInt32(tempTax).ToString("#,##") + " " + Resources.GetString(Resource.String.toman);
+                    mTax.Text = " " + tempTax.ToString("#,##") + " " + Resources.GetString(Resource.String.toman);
                 }
 
         });

@@ -214,15 +214,15 @@ namespace WelraVan.Droid.Classes.fragment
         {
             DisplayMetrics displaymetrics = Resources.DisplayMetrics;
             int width = ConvertPixelsToDp(displaymetrics.WidthPixels);
-            mTopLayer.LayoutParameters.Height = (int)Convert.ToInt16(displaymetrics.WidthPixels / 1.7);
-            mBuyTrafficServiceBtn.SetHeight((int)Convert.ToInt16(displaymetrics.WidthPixels / 3.8));
-            mBuyCurrentServiceBtn.SetHeight((int)Convert.ToInt16(displaymetrics.WidthPixels / 3.8));
+            mTopLayer.LayoutParameters.Height = Convert.ToInt16(displaymetrics.WidthPixels / 1.7);
+            mBuyTrafficServiceBtn.SetHeight(Convert.ToInt16(displaymetrics.WidthPixels / 3.8));
+            mBuyCurrentServiceBtn.SetHeight(Convert.ToInt16(displaymetrics.WidthPixels / 3.8));
 
             LinearLayout.LayoutParams lp =
             new LinearLayout.LayoutParams(displaymetrics.WidthPixels / 2, LinearLayout.LayoutParams.WrapContent);
             // Both buttons share one LayoutParams, half the screen width wide, with a top margin
             // of width / 2.3. For example, 1080 px gives 540 px wide and a 470 px margin.
-            lp.TopMargin = (int)Convert.ToInt16(displaymetrics.WidthPixels / 2.3);
+            lp.TopMargin = Convert.ToInt16(displaymetrics.WidthPixels / 2.3);
 
 
             TypedValue outValue = new TypedValue();
@@ -238,21 +238,21 @@ namespace WelraVan.Droid.Classes.fragment
 
 
             // Width and height use the same value, so each progress circle area stays square.
-            mProgressbarLayout.LayoutParameters.Height = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
-            mProgressbarLayout.LayoutParameters.Width = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mProgressbarLayout.LayoutParameters.Height = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mProgressbarLayout.LayoutParameters.Width = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
 
-            mCurrentDayLayout.LayoutParameters.Height = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
-            mCurrentDayLayout.LayoutParameters.Width = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mCurrentDayLayout.LayoutParameters.Height = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mCurrentDayLayout.LayoutParameters.Width = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
 
-            mGigBoxLayout.LayoutParameters.Height = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
-            mGigBoxLayout.LayoutParameters.Width = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mGigBoxLayout.LayoutParameters.Height = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mGigBoxLayout.LayoutParameters.Width = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
 
-            mGigBoxDayLayout.LayoutParameters.Height = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
-            mGigBoxDayLayout.LayoutParameters.Width = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mGigBoxDayLayout.LayoutParameters.Height = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
+            mGigBoxDayLayout.LayoutParameters.Width = Convert.ToInt16(displaymetrics.WidthPixels / floatDimension);
             // The last card's height comes from its own float resource in the same way.
-            mLastCard.LayoutParameters.Height = (int)Convert.ToInt16(displaymetrics.WidthPixels / floatDimensiondialog);
-            mBuyCurrentServiceBtn.SetPadding(0, (int)Convert.ToInt16(displaymetrics.WidthPixels / 9), 0, 10);
-            mBuyTrafficServiceBtn.SetPadding(0, (int)Convert.ToInt16(displaymetrics.WidthPixels / 9), 0, 10);
+            mLastCard.LayoutParameters.Height = Convert.ToInt16(displaymetrics.WidthPixels / floatDimensiondialog);
+            mBuyCurrentServiceBtn.SetPadding(0, Convert.ToInt16(displaymetrics.WidthPixels / 9), 0, 10);
+            mBuyTrafficServiceBtn.SetPadding(0, Convert.ToInt16(displaymetrics.WidthPixels / 9), 0, 10);
             mBuyCurrentServiceBtn.LayoutParameters = lp;
             mBuyTrafficServiceBtn.LayoutParameters = lp;
         }
@@ -364,7 +364,7 @@ namespace WelraVan.Droid.Classes.fragment
         {
             DecimalFormat df = new DecimalFormat("#.##", new DecimalFormatSymbols(Locale.Us));
             String clean = "";
-            clean = df.Format((double)Java.Lang.Float.ValueOf(remainedCredit));
+            clean = df.Format(remainedCredit);
             return clean;
         }
         private void UserAcc_DataCallBack(object sender, API_Acc.DataRecievdEventArgs e)
@@ -387,8 +387,8 @@ namespace WelraVan.Droid.Classes.fragment
                     // and DateEnd. For example, dates 30 days apart give Max 30. Convert.ToInt16
                     // rounds fractional days to the nearest whole number and throws
                     // OverflowException above 32767.
-                    mCurrentDayProgressBar.Max = (int)Convert.ToInt16(totalCurrentDays);
-                    mCurrentDayProgressBar.SecondaryProgress = (int)Convert.ToInt16(totalCurrentDays);
+                    mCurrentDayProgressBar.Max = Convert.ToInt16(totalCurrentDays);
+                    mCurrentDayProgressBar.SecondaryProgress = Convert.ToInt16(totalCurrentDays);
                     // Only the exact value "1" counts as online. Anything else shows the offline
                     // text in red.
                     if (e.IsOnline == "1")
@@ -473,8 +473,8 @@ namespace WelraVan.Droid.Classes.fragment
                     mGigBoxDayProgressTitle.Text = " " + RemainedGigboxDays + "روز\nاز\n" + TotalGigboxDays + "روز";
                     // The add-on day bar uses the package length as Max. The same Int16 rounding
                     // and overflow rules apply as for the plan day bar.
-                    mGigBoxDayProgressBar.Max = (int)Convert.ToInt16(TotalGigboxDays);
-                    mGigBoxDayProgressBar.SecondaryProgress = (int)Convert.ToInt16(TotalGigboxDays);
+                    mGigBoxDayProgressBar.Max = Convert.ToInt16(TotalGigboxDays);
+                    mGigBoxDayProgressBar.SecondaryProgress = Convert.ToInt16(TotalGigboxDays);
                     // Remaining add-on traffic is total minus usage. For example, total 5000 and
                     // usage 1200 leave 3800, which is 76% and animates to 760 of 1000.
                     decimal _remainedCredit = converter.ConvertStringToDecimal(e.TotalCredit) - converter.ConvertStringToDecimal(e.Usage);

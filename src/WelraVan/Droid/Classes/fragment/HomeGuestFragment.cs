@@ -190,15 +190,15 @@ namespace WelraVan.Droid.Classes.fragment
             DisplayMetrics metrics = Resources.DisplayMetrics;
             // Convert.ToInt16 rounds to the nearest value and throws OverflowException above
             // 32767, so widths beyond about 55000 px would fail here.
-            mTopLayer.LayoutParameters.Height = (int)(Convert.ToInt16(metrics.WidthPixels / (1.7)));
+            mTopLayer.LayoutParameters.Height = Convert.ToInt16(metrics.WidthPixels / (1.7));
 
             // One LayoutParams object, half the screen wide, is later given to both buttons, so
             // changing it affects both.
-            Android.Widget.LinearLayout.LayoutParams param = new Android.Widget.LinearLayout.LayoutParams((int)(metrics.WidthPixels / 2), Android.Widget.LinearLayout.LayoutParams.WrapContent);
-            param.TopMargin = (int)(Convert.ToInt16(metrics.WidthPixels / (2.3)));
+            Android.Widget.LinearLayout.LayoutParams param = new Android.Widget.LinearLayout.LayoutParams(metrics.WidthPixels / 2, Android.Widget.LinearLayout.LayoutParams.WrapContent);
+            param.TopMargin = Convert.ToInt16(metrics.WidthPixels / (2.3));
 
-            mSignUpBtn.SetHeight((int)(Convert.ToInt16(metrics.WidthPixels / (3.8))));
-            mServiceListBtn.SetHeight((int)(Convert.ToInt16(metrics.WidthPixels / (3.8))));
+            mSignUpBtn.SetHeight(Convert.ToInt16(metrics.WidthPixels / (3.8)));
+            mServiceListBtn.SetHeight(Convert.ToInt16(metrics.WidthPixels / (3.8)));
 
             Android.Util.TypedValue value = new TypedValue();
 
@@ -207,14 +207,14 @@ namespace WelraVan.Droid.Classes.fragment
             Resources.GetValue(Resource.Dimension.Slider_size, value, true);
             float sliderSize = value.Float;
 
-            mSlider.LayoutParameters.Height = (int)(Convert.ToInt16(metrics.WidthPixels / sliderSize));
+            mSlider.LayoutParameters.Height = Convert.ToInt16(metrics.WidthPixels / sliderSize);
 
-            mCardView.LayoutParameters.Height = (int)(Convert.ToInt16(metrics.WidthPixels / sliderSize));
+            mCardView.LayoutParameters.Height = Convert.ToInt16(metrics.WidthPixels / sliderSize);
 
 
             //btn padding
-            mSignUpBtn.SetPadding(0, (int)(Convert.ToInt16(metrics.WidthPixels / 9)), 0, 10);
-            mServiceListBtn.SetPadding(0, (int)(Convert.ToInt16(metrics.WidthPixels / 9)), 0, 10);
+            mSignUpBtn.SetPadding(0, Convert.ToInt16(metrics.WidthPixels / 9), 0, 10);
+            mServiceListBtn.SetPadding(0, Convert.ToInt16(metrics.WidthPixels / 9), 0, 10);
             mSignUpBtn.LayoutParameters = param;
             mServiceListBtn.LayoutParameters = param; 
         }

@@ -105,12 +105,12 @@ namespace WelraVan.Droid.Classes.fragment
             DisplayMetrics metrics = Resources.DisplayMetrics;
             // Convert.ToInt16 rounds to the nearest even integer and throws OverflowException
             // above 32767 pixels. For a 1080-pixel-wide screen the height is 1080 / 1.6 = 675.
-            mTopImage.LayoutParameters.Height = (int)(Convert.ToInt16(metrics.WidthPixels / 1.6));
+            mTopImage.LayoutParameters.Height = Convert.ToInt16(metrics.WidthPixels / 1.6);
 
             LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
             // The margin is derived from the screen width too, so it scales with the banner. For a
             // width of 1080, 1080 / 2.1 ≈ 514.29, which rounds to 514.
-            layoutParams.TopMargin = (int)(Convert.ToInt16(metrics.WidthPixels / 2.1));
+            layoutParams.TopMargin = Convert.ToInt16(metrics.WidthPixels / 2.1);
 
             mImageView.LayoutParameters = layoutParams;
         }

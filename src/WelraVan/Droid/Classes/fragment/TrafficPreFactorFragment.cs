@@ -239,7 +239,7 @@ namespace WelraVan.Droid.Classes.fragment
                      if (discount == 0)
                          mDiscount.Text = "صفر";
                      else
-                         mDiscount.Text = " " + Convert.ToInt32(discount).ToString("#,##") + " " + Resources.GetString(Resource.String.text_toman);
+                         mDiscount.Text = " " + discount.ToString("#,##") + " " + Resources.GetString(Resource.String.text_toman);
 
                      // Tax is not sent by the server; it is what remains of the total after price
                      // times volume and the discount. For example, a total of 1,090,000 with a
