@@ -56,8 +56,7 @@ namespace SharedProject
 			gigAmount = GigAmount;
 			pinCode = string.IsNullOrEmpty(PinCode) ? "0" : PinCode;
 			dayType = Enums.DayType.none;
-			// $"{0}" interpolates the integer 0, so this is simply "0".
-			serviceDuration = $"{0}";
+			serviceDuration = "0";
 			serviceId = "1gig_base_price";
 		}
 

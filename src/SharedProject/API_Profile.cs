@@ -126,25 +126,18 @@ namespace SharedProject
 
 		public double ConvertStringToDouble(string stringValue)
 		{
-			var decimalProto = new Java.Text.DecimalFormat("#.##",
-				new DecimalFormatSymbols(Locale.Us));
-
-			double value = 0;
 			// NumberFormat.Parse with the en-US locale stops at the first character it cannot
-			// parse and throws if the text starts with one; decimalProto is not used.
-			value = Convert.ToDouble(NumberFormat.GetInstance(new Locale("en", "US")).Parse(stringValue));
-			return value;
+			// parse and throws if the text starts with one.
+			return Convert.ToDouble(NumberFormat.GetInstance(new Locale("en", "US")).Parse(stringValue));
 		}
 
 		public string ConvertDoubleToString(double doubleValue)
 		{
-			string pattern = "";
 			// The US locale gives "." as the decimal mark and "," as the grouping mark, e.g. 1536
 			// gives "1,536".
 			var DecimalProto = (DecimalFormat)NumberFormat.GetInstance(Locale.Us);
-			DecimalProto.ApplyLocalizedPattern(pattern);
-			pattern = DecimalProto.Format(doubleValue);
-			return pattern;
+			DecimalProto.ApplyLocalizedPattern("");
+			return DecimalProto.Format(doubleValue);
 		}
 	}
 }

@@ -9,8 +9,7 @@ namespace SharedProject.Classes
         public string Today()
         {
             DateWork work = new DateWork();
-            string fullDate = work.GetNumberDayInMonth(DateTime.Now) + " " + work.GetNameMonth(DateTime.Now);
-            return fullDate;
+            return work.GetNumberDayInMonth(DateTime.Now) + " " + work.GetNameMonth(DateTime.Now);
         }
 
         /// <summary>
@@ -20,8 +19,7 @@ namespace SharedProject.Classes
         public string Convert(DateTime dateTime)
         {
             DateWork work = new DateWork();
-            string fullDate = work.GetNumberDayInMonth(dateTime) + " " + work.GetNameMonth(dateTime);
-            return fullDate;
+            return work.GetNumberDayInMonth(dateTime) + " " + work.GetNameMonth(dateTime);
         }
     }
 }

@@ -263,8 +263,7 @@ namespace WelraVan.Droid.Classes.fragment
         private int ConvertPixelsToDp(double pixelValue)
         {
 
-            var dp = (int)((pixelValue) / (Resources.DisplayMetrics.Density));
-            return dp;
+            return (int)(pixelValue / Resources.DisplayMetrics.Density);
         }
 
         #region Set Fonts
@@ -363,9 +362,7 @@ namespace WelraVan.Droid.Classes.fragment
         public string ConvertDoubleToString()
         {
             DecimalFormat df = new DecimalFormat("#.##", new DecimalFormatSymbols(Locale.Us));
-            String clean = "";
-            clean = df.Format(remainedCredit);
-            return clean;
+            return df.Format(remainedCredit);
         }
         private void UserAcc_DataCallBack(object sender, API_Acc.DataRecievdEventArgs e)
         {

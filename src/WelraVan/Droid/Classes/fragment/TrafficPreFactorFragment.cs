@@ -84,8 +84,7 @@ namespace WelraVan.Droid.Classes.fragment
             Android.Views.ViewGroup container,
             Android.OS.Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.activity_trafficprefactor, container, false);
-            return view;
+            return inflater.Inflate(Resource.Layout.activity_trafficprefactor, container, false);
         }
         public override void OnViewCreated(Android.Views.View view, Android.OS.Bundle savedInstanceState)
         {
@@ -197,8 +196,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// </summary>
         async void Creating_PreInvoice()
         {
-            string count = "";
-            count = converter.ConvertDoubleToString(invoice.Count);
+            string count = converter.ConvertDoubleToString(invoice.Count);
 
             SharedProject.API_PreInvoice invoiceAPI = new SharedProject.API_PreInvoice(_caltype == SharedProject.Classes.Enums.CalcType.GIGBOX ?
                                                                                        _gigAmount.ToString() : count, _caltype, invoice.Pincode);

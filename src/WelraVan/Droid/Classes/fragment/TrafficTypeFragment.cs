@@ -47,8 +47,7 @@ namespace WelraVan.Droid.Classes.fragment
             Android.Views.ViewGroup container,
             Android.OS.Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.activity_traffictype, container, false);
-            return view;
+            return inflater.Inflate(Resource.Layout.activity_traffictype, container, false);
         }
         public override void OnViewCreated(Android.Views.View view, Android.OS.Bundle savedInstanceState)
         {

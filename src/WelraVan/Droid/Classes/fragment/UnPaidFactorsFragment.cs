@@ -105,15 +105,11 @@ namespace WelraVan.Droid.Classes.fragment
                    // the adapter.
                    if (e.TotalCount != 0)
                    {
-
-                       List<SharedProject.InvoiceList_Model> data = new List<SharedProject.InvoiceList_Model>();
-                       data = e.Data;
-
                        // The old rows are cleared before the new ones are added, so reloading
                        // after a delete does not duplicate entries.
                        mAdapter.ClearList();
                        mAdapter.NotifyDataSetChanged();
-                       mAdapter.AddContentToList(data);
+                       mAdapter.AddContentToList(e.Data);
                    }
                    else
                    {
