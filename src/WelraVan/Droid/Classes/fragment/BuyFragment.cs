@@ -79,7 +79,7 @@ namespace WelraVan.Droid.Classes.fragment
             {
                 // Renewal is allowed only when the server flag is exactly the string "1"; any
                 // other value, including null, shows the not-renewable toast.
-                if (SharedProject.UserHolder.Canrenewcurrentservice == "1")
+                if (UserHolder.Canrenewcurrentservice == "1")
                 {
                     intent.PutExtra("title", Resources.GetString(Resource.String.ActivityTitleServiceRenew));
                     intent.PutExtra("type", 1);
@@ -149,7 +149,7 @@ namespace WelraVan.Droid.Classes.fragment
             {
                 if (UserVisibleHint)
                     _progress.Show();
-                var getinvoices = new API_InvoiceList(FactorType, SharedProject.Classes.Enums.PaymentType.UnPaid);
+                var getinvoices = new API_InvoiceList(FactorType, PaymentType.UnPaid);
                 // The handler is attached before Call is awaited so a reply that arrives during
                 // the call is not missed. It may run off the UI thread, so all view work is
                 // marshalled through RunOnUiThread.

@@ -79,7 +79,7 @@ namespace WelraVan.Droid.Classes.fragment
         int round;
         Intent gigintent;
         private BuyCurrentClicked buycurrentClicked;
-        public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Built once per view creation and reused each time the buy-traffic button passes the
             // invoice check.
@@ -354,7 +354,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// Shared by both callbacks to turn server strings into decimals and the percentage back
         /// into a string.
         /// </summary>
-        WelraVan.Droid.Classes.util.ConverterUtils converter = new ConverterUtils();
+        ConverterUtils converter = new ConverterUtils();
         /// <summary>
         /// Formats remainedCredit with at most two decimals and a US locale, so the separator is
         /// always '.'. For example, 45.678 becomes "45.68".
@@ -552,7 +552,7 @@ namespace WelraVan.Droid.Classes.fragment
                             builder.SetMessage(Resources.GetString(Resource.String.mpt_unpaid_alert_msg));
                             builder.SetPositiveButton(Resources.GetString(Resource.String.mpt_unpaid_alert_button), (senderAlert, args) =>
                             {
-                                Intent intent1 = new Android.Content.Intent(Activity, typeof(InvoiceListActivity));
+                                Intent intent1 = new Intent(Activity, typeof(InvoiceListActivity));
                                 intent1.PutExtra("invoicetype", "gig");
                                 intent1.PutExtra("invoiceListTitle", Resources.GetString(Resource.String.mpt_gigbox_invoicelist_title));
                                 StartActivity(intent1);

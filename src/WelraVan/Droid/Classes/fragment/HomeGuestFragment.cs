@@ -33,7 +33,7 @@ namespace WelraVan.Droid.Classes.fragment
         private EditText mCityCode;
         private EditText mPhoneNumber;
         private string mCheckedLine;
-        private Android.Support.V7.Widget.CardView mCardView;
+        private CardView mCardView;
         private RelativeLayout mTopLayer;
         private LinearLayout mCheckLine;
         private RecyclerView mRecyclerView;
@@ -95,7 +95,7 @@ namespace WelraVan.Droid.Classes.fragment
             mServiceListBtn = view.FindViewById<Button>(Resource.Id.HomeGuest_Button_SeeServices);
             mCheckLineBtnText = view.FindViewById<TextView>(Resource.Id.checkLineBtnText);
             mSlider = view.FindViewById<RelativeLayout>(Resource.Id.HomeGuest_bonusAndNewService);
-            mCardView = view.FindViewById<Android.Support.V7.Widget.CardView>(Resource.Id.RelativeLayoutCard);
+            mCardView = view.FindViewById<CardView>(Resource.Id.RelativeLayoutCard);
             mCityCode = view.FindViewById<EditText>(Resource.Id.HomeGuest_CheckLine_cityCode_EditText);
             mPhoneNumber = view.FindViewById<EditText>(Resource.Id.HomeGuest_CheckLine_adslNumber_EditText);
             mRecyclerView = view.FindViewById<RecyclerView>(Resource.Id.bonusAndNewService_RecyclerView);
@@ -194,13 +194,13 @@ namespace WelraVan.Droid.Classes.fragment
 
             // One LayoutParams object, half the screen wide, is later given to both buttons, so
             // changing it affects both.
-            Android.Widget.LinearLayout.LayoutParams param = new Android.Widget.LinearLayout.LayoutParams(metrics.WidthPixels / 2, Android.Widget.LinearLayout.LayoutParams.WrapContent);
+            LinearLayout.LayoutParams param = new LinearLayout.LayoutParams(metrics.WidthPixels / 2, LinearLayout.LayoutParams.WrapContent);
             param.TopMargin = Convert.ToInt16(metrics.WidthPixels / (2.3));
 
             mSignUpBtn.SetHeight(Convert.ToInt16(metrics.WidthPixels / (3.8)));
             mServiceListBtn.SetHeight(Convert.ToInt16(metrics.WidthPixels / (3.8)));
 
-            Android.Util.TypedValue value = new TypedValue();
+            TypedValue value = new TypedValue();
 
             // Slider_size is read as a float divisor; a zero value would make the height division
             // yield infinity and make Convert.ToInt16 throw.

@@ -1,4 +1,12 @@
 using System;
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using SharedProject;
+using SharedProject.Classes.Calendar.PersianCalendarConvert;
+using WelraVan.Droid.Classes.util;
+using static SharedProject.Classes.Enums;
 
 namespace WelraVan.Droid.Classes.fragment
 {
@@ -36,9 +44,9 @@ namespace WelraVan.Droid.Classes.fragment
             {
                 newState = (FactorNextState)activity;
             }
-            catch (System.Exception)
+            catch (Exception)
             {
-                throw new System.Exception(activity.ToString() + " must implement NewState");
+                throw new Exception(activity.ToString() + " must implement NewState");
             }
         }
 
@@ -47,8 +55,8 @@ namespace WelraVan.Droid.Classes.fragment
         /// </summary>
         /// <returns>New TrafficPreFactorFragment instance</returns>
         public static TrafficPreFactorFragment newInstance(
-            SharedProject.Invoice_Model invoice_model,
-            SharedProject.Classes.Enums.CalcType calType,
+            Invoice_Model invoice_model,
+            CalcType calType,
             string discount,
             string bandwidth,
             int currentState,
@@ -57,7 +65,7 @@ namespace WelraVan.Droid.Classes.fragment
             // Every argument is kept in static fields, not in the bundle, so all instances share
             // the most recent values and they are not restored with the fragment's saved state.
             var fragment = new TrafficPreFactorFragment();
-            var bundle = new Android.OS.Bundle();
+            var bundle = new Bundle();
 
             _discount = discount;
             invoice = invoice_model;
@@ -74,51 +82,51 @@ namespace WelraVan.Droid.Classes.fragment
 
 
 
-        public override void OnCreate(Android.OS.Bundle savedInstanceState)
+        public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
         }
 
-        public override Android.Views.View OnCreateView(
-            Android.Views.LayoutInflater inflater,
-            Android.Views.ViewGroup container,
-            Android.OS.Bundle savedInstanceState)
+        public override View OnCreateView(
+            LayoutInflater inflater,
+            ViewGroup container,
+            Bundle savedInstanceState)
         {
             return inflater.Inflate(Resource.Layout.activity_trafficprefactor, container, false);
         }
-        public override void OnViewCreated(Android.Views.View view, Android.OS.Bundle savedInstanceState)
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
 
             // The registration date passed on to the next step is fixed when the view is created,
             // not when the invoice is created.
-            startDay = dateCalendar.Miladi2Shamsi(System.DateTime.Now);
-            mRemainedDay = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewRemainedDay);
-            mServiceName = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewServiceName);
-            mServiceLabel = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewServiceNameLabel);
-            mServiceLogo = view.FindViewById<Android.Widget.ImageView>(Resource.Id.imageViewServiceLogo);
-            mTitle = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewTitle);
-            mImageView = view.FindViewById<Android.Widget.ImageView>(Resource.Id.imageViewSearch);
-            mDiscountLabel = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewDiscountLabel);
-            mTaxLabel = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewTaxLabel);
-            mMonthlyPriceLabel = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewMonthlyPriceLabel);
-            mDiscount = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewDiscount);
-            mTax = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewTax);
-            mMonthlyPrice = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewMonthlyPrice);
-            mPrice = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewPrice);
-            mNextLinear = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.linearLayoutNext);
-            mPreviouseLinear = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.linearLayoutPrev);
-            mNextTxt = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewNext);
-            mPreviouseTxt = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewPrev);
+            startDay = dateCalendar.Miladi2Shamsi(DateTime.Now);
+            mRemainedDay = view.FindViewById<TextView>(Resource.Id.textViewRemainedDay);
+            mServiceName = view.FindViewById<TextView>(Resource.Id.textViewServiceName);
+            mServiceLabel = view.FindViewById<TextView>(Resource.Id.textViewServiceNameLabel);
+            mServiceLogo = view.FindViewById<ImageView>(Resource.Id.imageViewServiceLogo);
+            mTitle = view.FindViewById<TextView>(Resource.Id.textViewTitle);
+            mImageView = view.FindViewById<ImageView>(Resource.Id.imageViewSearch);
+            mDiscountLabel = view.FindViewById<TextView>(Resource.Id.textViewDiscountLabel);
+            mTaxLabel = view.FindViewById<TextView>(Resource.Id.textViewTaxLabel);
+            mMonthlyPriceLabel = view.FindViewById<TextView>(Resource.Id.textViewMonthlyPriceLabel);
+            mDiscount = view.FindViewById<TextView>(Resource.Id.textViewDiscount);
+            mTax = view.FindViewById<TextView>(Resource.Id.textViewTax);
+            mMonthlyPrice = view.FindViewById<TextView>(Resource.Id.textViewMonthlyPrice);
+            mPrice = view.FindViewById<TextView>(Resource.Id.textViewPrice);
+            mNextLinear = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutNext);
+            mPreviouseLinear = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutPrev);
+            mNextTxt = view.FindViewById<TextView>(Resource.Id.textViewNext);
+            mPreviouseTxt = view.FindViewById<TextView>(Resource.Id.textViewPrev);
 
             // The logo comes from the bandwidth given to newInstance.
             mServiceLogo.SetImageDrawable(Resources.GetDrawable(serviceLogo.GetImageResource(_bandwith)));
             mImageView.SetImageDrawable(Resources.GetDrawable(Resource.Drawable.search));
 
 
-            _progress = new Android.App.ProgressDialog(Context, Resource.Style.Custom_Progress_Dialog);
-            _progress.SetProgressStyle(Android.App.ProgressDialogStyle.Spinner);
-            _progress.Window.SetGravity(Android.Views.GravityFlags.Center);
+            _progress = new ProgressDialog(Context, Resource.Style.Custom_Progress_Dialog);
+            _progress.SetProgressStyle(ProgressDialogStyle.Spinner);
+            _progress.Window.SetGravity(GravityFlags.Center);
             _progress.SetIndeterminateDrawable(Context.Resources.GetDrawable(Resource.Drawable.progress));
 
 
@@ -127,12 +135,12 @@ namespace WelraVan.Droid.Classes.fragment
             // view was created.
             mNextLinear.Click += delegate
             {
-                networkConnection = WelraVan.Droid.Classes.util.NetworkConnectionUtil.CheckConnection(Context);
+                networkConnection = NetworkConnectionUtil.CheckConnection(Context);
                 if (!networkConnection)
                 {
                     if (UserVisibleHint)
                     {
-                        Android.Widget.Toast.MakeText(Context, Resources.GetString(Resource.String.warnad_no_internet), Android.Widget.ToastLength.Short).Show();
+                        Toast.MakeText(Context, Resources.GetString(Resource.String.warnad_no_internet), ToastLength.Short).Show();
                     }
                 }
                 else
@@ -155,12 +163,12 @@ namespace WelraVan.Droid.Classes.fragment
 
             // The pre-invoice is requested as soon as the view exists; with no connection the
             // fields keep their layout defaults.
-            networkConnection = WelraVan.Droid.Classes.util.NetworkConnectionUtil.CheckConnection(Context);
+            networkConnection = NetworkConnectionUtil.CheckConnection(Context);
             if (!networkConnection)
             {
                 if (UserVisibleHint)
                 {
-                    Android.Widget.Toast.MakeText(Context, Resources.GetString(Resource.String.warnad_no_internet), Android.Widget.ToastLength.Short).Show();
+                    Toast.MakeText(Context, Resources.GetString(Resource.String.warnad_no_internet), ToastLength.Short).Show();
                 }
             }
             else
@@ -174,19 +182,19 @@ namespace WelraVan.Droid.Classes.fragment
 
         public void FontSetting()
         {
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileBoldFont(mTitle, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mServiceName, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFaNumMediumFont(mRemainedDay, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mServiceLabel, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mDiscountLabel, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mTaxLabel, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mMonthlyPriceLabel, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFaNumMediumFont(mDiscount, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFaNumMediumFont(mTax, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFaNumMediumFont(mMonthlyPrice, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileBoldFont(mPrice, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mNextTxt, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mPreviouseTxt, Context);
+            FontUtil.SettingTextViewMobileBoldFont(mTitle, Context);
+            FontUtil.SettingTextViewMobileFont(mServiceName, Context);
+            FontUtil.SettingTextViewMobileFaNumMediumFont(mRemainedDay, Context);
+            FontUtil.SettingTextViewMobileFont(mServiceLabel, Context);
+            FontUtil.SettingTextViewMobileFont(mDiscountLabel, Context);
+            FontUtil.SettingTextViewMobileFont(mTaxLabel, Context);
+            FontUtil.SettingTextViewMobileFont(mMonthlyPriceLabel, Context);
+            FontUtil.SettingTextViewMobileFaNumMediumFont(mDiscount, Context);
+            FontUtil.SettingTextViewMobileFaNumMediumFont(mTax, Context);
+            FontUtil.SettingTextViewMobileFaNumMediumFont(mMonthlyPrice, Context);
+            FontUtil.SettingTextViewMobileBoldFont(mPrice, Context);
+            FontUtil.SettingTextViewMobileFont(mNextTxt, Context);
+            FontUtil.SettingTextViewMobileFont(mPreviouseTxt, Context);
         }
 
 
@@ -198,7 +206,7 @@ namespace WelraVan.Droid.Classes.fragment
         {
             string count = converter.ConvertDoubleToString(invoice.Count);
 
-            SharedProject.API_PreInvoice invoiceAPI = new SharedProject.API_PreInvoice(_caltype == SharedProject.Classes.Enums.CalcType.GIGBOX ?
+            API_PreInvoice invoiceAPI = new API_PreInvoice(_caltype == CalcType.GIGBOX ?
                                                                                        _gigAmount.ToString() : count, _caltype, invoice.Pincode);
             invoiceAPI.DataCallBack += PreInvoiceAPI_DataCallBack;
             await invoiceAPI.Call();
@@ -209,7 +217,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// Raised by the API call, possibly off the UI thread, so all view work is marshalled
         /// through RunOnUiThread.
         /// </summary>
-        void PreInvoiceAPI_DataCallBack(object sender, SharedProject.API_PreInvoice.DataRecievdEventArgs e)
+        void PreInvoiceAPI_DataCallBack(object sender, API_PreInvoice.DataRecievdEventArgs e)
         {
             this.Activity?.RunOnUiThread(() =>
              {
@@ -219,7 +227,7 @@ namespace WelraVan.Droid.Classes.fragment
 
                  if (!e.Status)
                  {
-                     Android.Widget.Toast.MakeText(Context, Resources.GetString(Resource.String.warn_problem_internet), Android.Widget.ToastLength.Short).Show();
+                     Toast.MakeText(Context, Resources.GetString(Resource.String.warn_problem_internet), ToastLength.Short).Show();
                  }
                  else
                  {
@@ -229,7 +237,7 @@ namespace WelraVan.Droid.Classes.fragment
                      mMonthlyPrice.Text = " " + Convert.ToInt32(e.Price).ToString("#,##") + " " + Resources.GetString(Resource.String.text_toman);
                      mTitle.Text = e.Volume + " " + Resources.GetString(Resource.String.text_prefactor_page_title);
                      mServiceName.Text = e.ServiceName;
-                     mRemainedDay.Text = SharedProject.UserHolder.RemainedDays + " " + Resources.GetString(Resource.String.text_prefactor_page_rem) + "(" + dateCalendar.Miladi2Shamsi(Convert.ToDateTime(SharedProject.UserHolder.ExpireDate)) + ")";
+                     mRemainedDay.Text = UserHolder.RemainedDays + " " + Resources.GetString(Resource.String.text_prefactor_page_rem) + "(" + dateCalendar.Miladi2Shamsi(Convert.ToDateTime(UserHolder.ExpireDate)) + ")";
                      mPrice.Text = " " + Convert.ToInt32(e.TotalCost).ToString("#,##") + " " + Resources.GetString(Resource.String.text_toman);
                      // An empty or missing discount counts as zero.
                      int discount = String.IsNullOrEmpty(e.Discount) ? 0 : Convert.ToInt32(e.Discount);
@@ -254,18 +262,18 @@ namespace WelraVan.Droid.Classes.fragment
         /// </summary>
         async void Creating_Invoice()
         {
-            SharedProject.API_CreatingInvoice invoiceAPI = new SharedProject.API_CreatingInvoice(invoice);
+            API_CreatingInvoice invoiceAPI = new API_CreatingInvoice(invoice);
             invoiceAPI.DataCallBack += InvoiceAPI_DataCallBack;
             await invoiceAPI.Call();
         }
-        void InvoiceAPI_DataCallBack(object sender, SharedProject.API_CreatingInvoice.DataRecievdEventArgs e)
+        void InvoiceAPI_DataCallBack(object sender, API_CreatingInvoice.DataRecievdEventArgs e)
         {
             this.Activity?.RunOnUiThread(() =>
             {
                 _progress.Dismiss();
                 if (!e.Status)
                 {
-                    Android.Widget.Toast.MakeText(Context, Resources.GetString(Resource.String.warn_problem_internet), Android.Widget.ToastLength.Short).Show();
+                    Toast.MakeText(Context, Resources.GetString(Resource.String.warn_problem_internet), ToastLength.Short).Show();
 
                 }
                 else
@@ -288,24 +296,24 @@ namespace WelraVan.Droid.Classes.fragment
         }
 
 
-        private Android.Widget.TextView mTitle, mRemainedDay, mServiceName, mServiceLabel, mDiscountLabel, mTaxLabel, mMonthlyPriceLabel, mDiscount, mTax, mPrice, mMonthlyPrice, mPreviouseTxt, mNextTxt;
-        private Android.Widget.LinearLayout mNextLinear, mPreviouseLinear;
-        Android.Widget.ImageView mImageView, mServiceLogo;
+        private TextView mTitle, mRemainedDay, mServiceName, mServiceLabel, mDiscountLabel, mTaxLabel, mMonthlyPriceLabel, mDiscount, mTax, mPrice, mMonthlyPrice, mPreviouseTxt, mNextTxt;
+        private LinearLayout mNextLinear, mPreviouseLinear;
+        ImageView mImageView, mServiceLogo;
         private string orderId;
-        SharedProject.Classes.Calendar.PersianCalendarConvert.DateWork dateCalendar = new SharedProject.Classes.Calendar.PersianCalendarConvert.DateWork();
-        WelraVan.Droid.Classes.util.ImageSourceUtil serviceLogo = new WelraVan.Droid.Classes.util.ImageSourceUtil();
-        WelraVan.Droid.Classes.util.ConverterUtils converter = new WelraVan.Droid.Classes.util.ConverterUtils();
+        DateWork dateCalendar = new DateWork();
+        ImageSourceUtil serviceLogo = new ImageSourceUtil();
+        ConverterUtils converter = new ConverterUtils();
         static string _discount, _bandwith;
         TrafficPreFactorFragment.FactorNextState newState;
         string startDay;
         private static int _currentState;
-        private static SharedProject.Classes.Enums.CalcType _caltype;
+        private static CalcType _caltype;
         private static double _gigAmount;
         private bool networkConnection;
-        Android.App.ProgressDialog _progress;
+        ProgressDialog _progress;
 
 
 
-        private static SharedProject.Invoice_Model invoice = new SharedProject.Invoice_Model();
+        private static Invoice_Model invoice = new Invoice_Model();
     }
 }

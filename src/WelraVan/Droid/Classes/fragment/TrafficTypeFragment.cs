@@ -1,4 +1,11 @@
 using System;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using SharedProject;
+using SharedProject.Classes;
+using WelraVan.Droid.Classes.util;
+using static SharedProject.Classes.Enums;
 
 namespace WelraVan.Droid.Classes.fragment
 {
@@ -12,7 +19,7 @@ namespace WelraVan.Droid.Classes.fragment
         /// </summary>
         public interface NextState
         {
-            void onNextButtonClick(int state, SharedProject.Classes.Enums.TrafficType traffictype);
+            void onNextButtonClick(int state, TrafficType traffictype);
         }
 
         /// <summary>
@@ -25,7 +32,7 @@ namespace WelraVan.Droid.Classes.fragment
             // The step number is kept in the bundle, so each instance keeps its own, also when
             // restored.
             var fragment = new TrafficTypeFragment();
-            var bundle = new Android.OS.Bundle();
+            var bundle = new Bundle();
 
             bundle.PutInt("currentState", currentState);
 
@@ -36,54 +43,54 @@ namespace WelraVan.Droid.Classes.fragment
 
         public void setInterface(NextState state) => newState = state;
 
-        public override void OnCreate(Android.OS.Bundle savedInstanceState)
+        public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             _currentState = Arguments.GetInt("currentState");
         }
 
-        public override Android.Views.View OnCreateView(
-            Android.Views.LayoutInflater inflater,
-            Android.Views.ViewGroup container,
-            Android.OS.Bundle savedInstanceState)
+        public override View OnCreateView(
+            LayoutInflater inflater,
+            ViewGroup container,
+            Bundle savedInstanceState)
         {
             return inflater.Inflate(Resource.Layout.activity_traffictype, container, false);
         }
-        public override void OnViewCreated(Android.Views.View view, Android.OS.Bundle savedInstanceState)
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             // Normal is the default, so Next works even if no radio button is touched.
-            _trafficType = SharedProject.Classes.Enums.TrafficType.Normal;
-            SharedProject.Classes.GetPersianDate getPersian = new SharedProject.Classes.GetPersianDate();
+            _trafficType = TrafficType.Normal;
+            GetPersianDate getPersian = new GetPersianDate();
 
-            mNextBtn = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.linearLayoutNext);
-            mNextStateTxt = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewNext);
-            mRemaineDay = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewRemainedDay);
-            mTodaylabel = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewTodayLabel);
-            mServiceName = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewServiceName);
-            mServiceLabel = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewServiceNameLabel);
-            mNormalBtn = view.FindViewById<Android.Widget.RadioButton>(Resource.Id.radioBtnNormal);
-            mGigBoxBtn = view.FindViewById<Android.Widget.RadioButton>(Resource.Id.radioBtnGigbox);
-            mNormalDescription = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewNormalDescription);
-            mGigBoxDescription = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewGigboxDescription);
-            mServiceLogo = view.FindViewById<Android.Widget.ImageView>(Resource.Id.imageViewServiceLogo);
+            mNextBtn = view.FindViewById<LinearLayout>(Resource.Id.linearLayoutNext);
+            mNextStateTxt = view.FindViewById<TextView>(Resource.Id.textViewNext);
+            mRemaineDay = view.FindViewById<TextView>(Resource.Id.textViewRemainedDay);
+            mTodaylabel = view.FindViewById<TextView>(Resource.Id.textViewTodayLabel);
+            mServiceName = view.FindViewById<TextView>(Resource.Id.textViewServiceName);
+            mServiceLabel = view.FindViewById<TextView>(Resource.Id.textViewServiceNameLabel);
+            mNormalBtn = view.FindViewById<RadioButton>(Resource.Id.radioBtnNormal);
+            mGigBoxBtn = view.FindViewById<RadioButton>(Resource.Id.radioBtnGigbox);
+            mNormalDescription = view.FindViewById<TextView>(Resource.Id.textViewNormalDescription);
+            mGigBoxDescription = view.FindViewById<TextView>(Resource.Id.textViewGigboxDescription);
+            mServiceLogo = view.FindViewById<ImageView>(Resource.Id.imageViewServiceLogo);
 
             // Remaining days come from the logged-in user's cached data; the date in brackets is
             // today in the Persian calendar.
-            mRemaineDay.Text = String.Format("{0} {1} ({2})", SharedProject.UserHolder.RemainedDays, Resources.GetString(Resource.String.text_prefactor_page_rem), getPersian.Today());
+            mRemaineDay.Text = String.Format("{0} {1} ({2})", UserHolder.RemainedDays, Resources.GetString(Resource.String.text_prefactor_page_rem), getPersian.Today());
             mNormalDescription.SetBackgroundColor(Resources.GetColor(Android.Resource.Color.White));
             mGigBoxDescription.SetBackgroundColor(Resources.GetColor(Android.Resource.Color.White));
 
             // The today label is hidden here, so it does not show even though a font is set on it.
-            mTodaylabel.Visibility = Android.Views.ViewStates.Gone;
+            mTodaylabel.Visibility = ViewStates.Gone;
             mNormalDescription.Text = Resources.GetString(Resource.String.text_trafficpage_normal_desc);
             mGigBoxDescription.Text = Resources.GetString(Resource.String.text_trafficpage_gig_desc);
             mNormalBtn.Text = Resources.GetString(Resource.String.text_trafficpage_normal);
             mGigBoxBtn.Text = Resources.GetString(Resource.String.text_trafficpage_gig);
-            mServiceName.Text = SharedProject.UserHolder.ProdGoodTitle;
+            mServiceName.Text = UserHolder.ProdGoodTitle;
 
-            WelraVan.Droid.Classes.util.ImageSourceUtil serviceLogo = new WelraVan.Droid.Classes.util.ImageSourceUtil();
+            ImageSourceUtil serviceLogo = new ImageSourceUtil();
             // The logo follows the user's own bandwidth, not the type chosen here.
-            mServiceLogo.SetImageDrawable(Resources.GetDrawable(serviceLogo.GetImageResource(SharedProject.UserHolder.BandWid)));
+            mServiceLogo.SetImageDrawable(Resources.GetDrawable(serviceLogo.GetImageResource(UserHolder.BandWid)));
 
 
 
@@ -98,18 +105,18 @@ namespace WelraVan.Droid.Classes.fragment
 
         public void SettingFont()
         {
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mNormalDescription, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileBoldFont(mRemaineDay, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mNormalDescription, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mServiceName, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mServiceLabel, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mTodaylabel, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mGigBoxDescription, Context);
+            FontUtil.SettingTextViewMobileFont(mNormalDescription, Context);
+            FontUtil.SettingTextViewMobileBoldFont(mRemaineDay, Context);
+            FontUtil.SettingTextViewMobileFont(mNormalDescription, Context);
+            FontUtil.SettingTextViewMobileFont(mServiceName, Context);
+            FontUtil.SettingTextViewMobileFont(mServiceLabel, Context);
+            FontUtil.SettingTextViewMobileFont(mTodaylabel, Context);
+            FontUtil.SettingTextViewMobileFont(mGigBoxDescription, Context);
 
-            WelraVan.Droid.Classes.util.FontUtil.SettingButtonMobileMediumFont(mNormalBtn, Context);
-            WelraVan.Droid.Classes.util.FontUtil.SettingButtonMobileMediumFont(mGigBoxBtn, Context);
+            FontUtil.SettingButtonMobileMediumFont(mNormalBtn, Context);
+            FontUtil.SettingButtonMobileMediumFont(mGigBoxBtn, Context);
 
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFont(mNextStateTxt, Context);
+            FontUtil.SettingTextViewMobileFont(mNextStateTxt, Context);
         }
 
         /// <summary>
@@ -118,15 +125,15 @@ namespace WelraVan.Droid.Classes.fragment
         /// </summary>
         private void RadioButtonClick(object sender, EventArgs e)
         {
-            Android.Widget.RadioButton mRadioBtn = (Android.Widget.RadioButton)sender;
+            RadioButton mRadioBtn = (RadioButton)sender;
 
             switch (mRadioBtn.Id)
             {
                 case Resource.Id.radioBtnNormal:
-                    _trafficType = SharedProject.Classes.Enums.TrafficType.Normal;
+                    _trafficType = TrafficType.Normal;
                     break;
                 case Resource.Id.radioBtnGigbox:
-                    _trafficType = SharedProject.Classes.Enums.TrafficType.GigBox;
+                    _trafficType = TrafficType.GigBox;
                     break;
             }
         }
@@ -146,19 +153,19 @@ namespace WelraVan.Droid.Classes.fragment
             {
                 newState = (NextState)activity;
             }
-            catch (System.Exception)
+            catch (Exception)
             {
-                throw new System.Exception(activity.ToString() + " must implement NewState");
+                throw new Exception(activity.ToString() + " must implement NewState");
             }
         }
 
-        private Android.Widget.LinearLayout mNextBtn;
+        private LinearLayout mNextBtn;
         private TrafficTypeFragment.NextState newState;
-        private Android.Widget.RadioButton mNormalBtn, mGigBoxBtn;
-        private Android.Widget.TextView mRemaineDay, mTodaylabel, mServiceName, mServiceLabel, mNormalDescription, mGigBoxDescription, mNextStateTxt;
+        private RadioButton mNormalBtn, mGigBoxBtn;
+        private TextView mRemaineDay, mTodaylabel, mServiceName, mServiceLabel, mNormalDescription, mGigBoxDescription, mNextStateTxt;
         private int today = -1;
         private int _currentState;
-        private Android.Widget.ImageView mServiceLogo;
-        private SharedProject.Classes.Enums.TrafficType _trafficType;
+        private ImageView mServiceLogo;
+        private TrafficType _trafficType;
     }
 }

@@ -1,4 +1,13 @@
 using System.Collections.Generic;
+using Android.App;
+using Android.OS;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using SharedProject;
+using WelraVan.Droid.Classes.adapter;
+using WelraVan.Droid.Classes.util;
+using static SharedProject.Classes.Enums;
 
 namespace WelraVan.Droid.Classes.fragment
 {
@@ -6,28 +15,28 @@ namespace WelraVan.Droid.Classes.fragment
     /// Lists the user's unpaid invoices of one kind and lets a tapped invoice be deleted after a
     /// confirmation.
     /// </summary>
-    public class UnPaidFactorsFragment : Android.Support.V4.App.Fragment, WelraVan.Droid.Classes.adapter.InvoiceListAdapter.ViewClickListener
+    public class UnPaidFactorsFragment : Android.Support.V4.App.Fragment, InvoiceListAdapter.ViewClickListener
     {
-        private Android.Support.V7.Widget.RecyclerView mRecyclerView;
-        private System.Collections.Generic.List<SharedProject.InvoiceList_Model> mInvoiceList;
-        private WelraVan.Droid.Classes.adapter.InvoiceListAdapter mAdapter;
+        private RecyclerView mRecyclerView;
+        private List<InvoiceList_Model> mInvoiceList;
+        private InvoiceListAdapter mAdapter;
         private string factorType;
-        private Android.Views.View view;
+        private View view;
         private bool networkConnection;
-        private Android.Widget.TextView mNoInvoice;
-        Android.App.ProgressDialog _progress;
+        private TextView mNoInvoice;
+        ProgressDialog _progress;
         private bool firstView;
 
 
-        public override void OnCreate(Android.OS.Bundle savedInstanceState)
+        public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
         }
 
-        public override Android.Views.View OnCreateView(
-            Android.Views.LayoutInflater inflater,
-            Android.Views.ViewGroup container,
-            Android.OS.Bundle savedInstanceState)
+        public override View OnCreateView(
+            LayoutInflater inflater,
+            ViewGroup container,
+            Bundle savedInstanceState)
         {
             // The "message" argument chooses the invoice kind; Arguments must be set before the
             // view is created or this line throws.
@@ -35,33 +44,33 @@ namespace WelraVan.Droid.Classes.fragment
             view = inflater.Inflate(Resource.Layout.activity_unpaidfactors, container, false);
             return view;
         }
-        public override void OnViewCreated(Android.Views.View view, Android.OS.Bundle savedInstanceState)
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
-            mInvoiceList = new List<SharedProject.InvoiceList_Model>();
-            mRecyclerView = view.FindViewById<Android.Support.V7.Widget.RecyclerView>(Resource.Id.recyclerViewUnpaid);
-            mNoInvoice = view.FindViewById<Android.Widget.TextView>(Resource.Id.textViewNoInvoice);
+            mInvoiceList = new List<InvoiceList_Model>();
+            mRecyclerView = view.FindViewById<RecyclerView>(Resource.Id.recyclerViewUnpaid);
+            mNoInvoice = view.FindViewById<TextView>(Resource.Id.textViewNoInvoice);
 
-            _progress = new Android.App.ProgressDialog(Context, Resource.Style.Custom_Progress_Dialog);
-            _progress.SetProgressStyle(Android.App.ProgressDialogStyle.Spinner);
-            _progress.Window.SetGravity(Android.Views.GravityFlags.Center);
+            _progress = new ProgressDialog(Context, Resource.Style.Custom_Progress_Dialog);
+            _progress.SetProgressStyle(ProgressDialogStyle.Spinner);
+            _progress.Window.SetGravity(GravityFlags.Center);
             _progress.SetIndeterminateDrawable(Context.Resources.GetDrawable(Resource.Drawable.progress));
 
 
-            mNoInvoice.Visibility = Android.Views.ViewStates.Gone;
-            mRecyclerView.SetLayoutManager(new Android.Support.V7.Widget.LinearLayoutManager(Context));
-            mAdapter = new WelraVan.Droid.Classes.adapter.InvoiceListAdapter(this.Activity, mRecyclerView, SharedProject.Classes.Enums.PaymentType.UnPaid);
+            mNoInvoice.Visibility = ViewStates.Gone;
+            mRecyclerView.SetLayoutManager(new LinearLayoutManager(Context));
+            mAdapter = new InvoiceListAdapter(this.Activity, mRecyclerView, PaymentType.UnPaid);
             mAdapter.setViewClickListener(this);
             mRecyclerView.SetAdapter(mAdapter);
 
-            WelraVan.Droid.Classes.util.FontUtil.SettingTextViewMobileFaNumMediumFont(mNoInvoice, Context);
+            FontUtil.SettingTextViewMobileFaNumMediumFont(mNoInvoice, Context);
 
-            networkConnection = WelraVan.Droid.Classes.util.NetworkConnectionUtil.CheckConnection(Context);
+            networkConnection = NetworkConnectionUtil.CheckConnection(Context);
             if (!networkConnection)
             {
                 if (UserVisibleHint)
                 {
-                    Android.Widget.Toast.MakeText(Context, Resources.GetString(Resource.String.warnad_no_internet), Android.Widget.ToastLength.Short).Show();
+                    Toast.MakeText(Context, Resources.GetString(Resource.String.warnad_no_internet), ToastLength.Short).Show();
                 }
             }
             else
@@ -81,19 +90,19 @@ namespace WelraVan.Droid.Classes.fragment
             // the list empty.
             if (factorType.Equals("service"))
             {
-                SharedProject.API_InvoiceList getinvoice = new SharedProject.API_InvoiceList(SharedProject.Classes.Enums.FactorType.ChangeService, SharedProject.Classes.Enums.PaymentType.UnPaid);
+                API_InvoiceList getinvoice = new API_InvoiceList(FactorType.ChangeService, PaymentType.UnPaid);
                 getinvoice.DataCallBack += GetInvoice_DataCallBack;
                 await getinvoice.Call();
             }
             else if (factorType.Equals("gig"))
             {
-                SharedProject.API_InvoiceList getinvoice = new SharedProject.API_InvoiceList(SharedProject.Classes.Enums.FactorType.BuyGIG, SharedProject.Classes.Enums.PaymentType.UnPaid);
+                API_InvoiceList getinvoice = new API_InvoiceList(FactorType.BuyGIG, PaymentType.UnPaid);
                 getinvoice.DataCallBack += GetInvoice_DataCallBack;
                 await getinvoice.Call();
             }
 
         }
-        void GetInvoice_DataCallBack(object sender, SharedProject.API_InvoiceList.DataRecievdEventArgs e)
+        void GetInvoice_DataCallBack(object sender, API_InvoiceList.DataRecievdEventArgs e)
         {
             this.Activity?.RunOnUiThread(() =>
            {
@@ -115,21 +124,21 @@ namespace WelraVan.Droid.Classes.fragment
                    {
                        mAdapter.ClearList();
                        mAdapter.NotifyDataSetChanged();
-                       mNoInvoice.Visibility = Android.Views.ViewStates.Visible;
+                       mNoInvoice.Visibility = ViewStates.Visible;
                    }
 
                }
                else
                {
                    if (UserVisibleHint)
-                       Android.Widget.Toast.MakeText(Context, Resources.GetString(Resource.String.warn_problem_internet), Android.Widget.ToastLength.Short).Show();
+                       Toast.MakeText(Context, Resources.GetString(Resource.String.warn_problem_internet), ToastLength.Short).Show();
                }
            });
         }
 
-        public void onInvoiceClicked(SharedProject.InvoiceList_Model invoiceClicked)
+        public void onInvoiceClicked(InvoiceList_Model invoiceClicked)
         {
-            Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(Context);
+            AlertDialog.Builder alert = new AlertDialog.Builder(Context);
             alert.SetMessage("آیا مایل به حذف فاکتور هستید؟");
             alert.SetNegativeButton("خیر", (senderAlert, args) =>
             {
@@ -142,13 +151,13 @@ namespace WelraVan.Droid.Classes.fragment
                 DeleteInvoice(invoiceClicked.Orderid);
             });
 
-            Android.App.AlertDialog dialog = alert.Create();
+            AlertDialog dialog = alert.Create();
             dialog.Show();
         }
 
         private async void DeleteInvoice(string orderId)
         {
-            SharedProject.API_DeleteInvoice deleteInvoice = new SharedProject.API_DeleteInvoice(orderId);
+            API_DeleteInvoice deleteInvoice = new API_DeleteInvoice(orderId);
             deleteInvoice.DataCallBack += DeleteInvoice_DataCallBack;
             await deleteInvoice.Call();
         }
@@ -156,19 +165,19 @@ namespace WelraVan.Droid.Classes.fragment
         /// The list is reloaded whether or not the delete worked; on failure the dialog is closed
         /// here, and the reload callback closes it again.
         /// </summary>
-        private void DeleteInvoice_DataCallBack(object sender, SharedProject.API_DeleteInvoice.DataRecievdEventArgs e)
+        private void DeleteInvoice_DataCallBack(object sender, API_DeleteInvoice.DataRecievdEventArgs e)
         {
             this.Activity?.RunOnUiThread(() =>
           {
 
               if (e.Status)
               {
-                  Android.Widget.Toast.MakeText(Context, e.Message, Android.Widget.ToastLength.Short).Show();
+                  Toast.MakeText(Context, e.Message, ToastLength.Short).Show();
               }
               else
               {
                   _progress.Dismiss();
-                  Android.Widget.Toast.MakeText(Context, "لطفا مجددا تلاش کنید", Android.Widget.ToastLength.Short).Show();
+                  Toast.MakeText(Context, "لطفا مجددا تلاش کنید", ToastLength.Short).Show();
               }
 
           });
