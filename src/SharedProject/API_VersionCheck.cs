@@ -92,10 +92,10 @@ namespace SharedProject
                             {
                                 Status = true,
                                 AppVersion = appversion,
-                                ForceUpdate = forceUpdate == "0" ? false : true,
+                                ForceUpdate = forceUpdate != "0",
                                 Description = description,
                                 Url = url,
-                                NeedToUpdate = state == "ok" ? false : true
+                                NeedToUpdate = state != "ok"
                             });
                     }
                     catch (Exception)

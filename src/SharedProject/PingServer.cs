@@ -50,7 +50,7 @@ namespace SharedProject
                 // Always probes port 80 with an 8000 ms timeout, whatever scheme or port the
                 // original URL had.
                 bool connect = await CrossConnectivity.Current.IsRemoteReachable(url, 80, 8000);
-                if (connect == true)
+                if (connect)
                     return PingResult.Ok;
                 else
                     return PingResult.ServerErr;

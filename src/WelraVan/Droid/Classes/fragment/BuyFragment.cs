@@ -138,7 +138,7 @@ namespace WelraVan.Droid.Classes.fragment
         private async void IsOpenFactor(FactorType FactorType, Intent intent)
         {
             networkConnection = NetworkConnectionUtil.CheckConnection(Context);
-            if (networkConnection == false)
+            if (!networkConnection)
             {
                 if (UserVisibleHint)
                 {

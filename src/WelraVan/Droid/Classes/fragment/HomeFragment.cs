@@ -432,7 +432,7 @@ namespace WelraVan.Droid.Classes.fragment
                     round = (int)Math.Ceiling(Convert.ToDecimal(NumberFormat.GetInstance(new Locale("en", "US")).Parse(s)));
                     // Keeps round within 0..100, so the animated target stays within 0..1000 even
                     // when the remaining credit exceeds the plan amount or is negative.
-                    if (!(round < 100)) round = 100;
+                    if (round >= 100) round = 100;
                     if (round < 0) round = 0;
                     // The traffic bar's Max is 1000, so the whole percent is scaled by 10. For
                     // example, 25% animates from 0 to 250 of 1000.
@@ -493,7 +493,7 @@ namespace WelraVan.Droid.Classes.fragment
                     }
                     var s = converter.ConvertFloatToString(remainedCredit);
                     round = (int)Math.Ceiling(Convert.ToDecimal(NumberFormat.GetInstance(new Locale("en", "US")).Parse(s)));
-                    if (!(round < 100)) round = 100;
+                    if (round >= 100) round = 100;
                     if (round < 0) round = 0;
                     ObjectAnimator animation = ObjectAnimator.OfInt(mGigBoxProgressBar, "progress", 0, round * 10);
                     animation.SetDuration(500);
