@@ -52,7 +52,7 @@ namespace SharedProject
             nameValue.Add(Requests_API.Url, string.Format(Welravan_API.AvailableServices, category.ToString(), userId, "no", bandWidth));
             nameValue.Add(Requests_API.Data, "{}");
             WebService data = new WebService(ApiAddresses.CallAPi, nameValue, "POST");
-            data.DataRecieved += Data_DataRecieved; ;
+            data.DataRecieved += Data_DataRecieved;
             await data.Connect();
             return false;
         }

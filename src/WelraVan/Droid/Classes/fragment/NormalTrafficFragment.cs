@@ -163,8 +163,6 @@ namespace WelraVan.Droid.Classes.fragment
             Button b1 = d.FindViewById<Button>(Resource.Id.approveGig);
             Button b2 = d.FindViewById<Button>(Resource.Id.CancleGig);
             NumberPicker numberpicker = d.FindViewById<NumberPicker>(Resource.Id.numberPicker1);
-            TextView txtTitle = d.FindViewById<TextView>(Resource.Id.TtileGig);
-            TextView txtgig = d.FindViewById<TextView>(Resource.Id.TtileGig);
             numberpicker.MinValue = 0;
             numberpicker.MaxValue = gigValues.Count - 1;
             numberpicker.SetDisplayedValues(gigValuesArray);
